@@ -1,0 +1,10 @@
+namespace VelroRa.Reports.Strategy
+{
+    public enum ReportDestination
+    {
+        Printer,
+        Screen,
+        Rtf,
+        Pdf
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelroRa.UI.MetaDraw
+{
+    public enum DrawMode
+    {
+        FrameOverview,
+        WindowEdit,
+        Report
+    }
+}

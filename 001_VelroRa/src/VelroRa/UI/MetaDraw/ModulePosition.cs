@@ -1,0 +1,9 @@
+namespace VelroRa.UI
+{
+    public enum ModulePosition
+    {
+        Normal,
+        Desktop,
+        Overlap
+    }
+}

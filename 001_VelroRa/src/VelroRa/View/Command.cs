@@ -1,0 +1,39 @@
+namespace VelroRa
+{
+    using VelroRa.Core.Domain;
+
+    public enum Command
+    {
+        Properties, ShowOptions,
+
+        Calculate, FillEmptySpace,
+
+        ShowHelp, ShowExportDxf,
+
+        SendBack, SendOneDown, MoveFront, MoveOneUp,
+
+        ZoomIn, ZoomOut, ZoomToFit,
+
+        ShowPrint, ShowPreview,
+
+        NewProject, OpenProject, SaveProject, SaveProjectAs, CloseProject,
+
+        InsertNewEndPackings, InsertNewFrame, InsertNewSpareBlock, InsertCables,
+
+        ShowSplash, 
+
+        Exit,
+
+        Copy, Delete, Paste, CopyImage, Cut,
+
+        ShowZoom,
+
+        UndoCalculate,
+
+        ImportProject
+    }
+
+    public delegate void CommandAction(Command item, Source source);
+    public delegate void CommandStateChanged(Command item, bool enabled);
+    public delegate void CommandWithModelAction(Command item, Source source, IDomainObject model);
+}

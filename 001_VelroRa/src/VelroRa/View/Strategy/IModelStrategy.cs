@@ -1,0 +1,12 @@
+namespace VelroRa.View.Strategy
+{
+    public interface IModelStrategy
+    {
+       
+        bool IsContextMenuEnabled();
+
+        bool IsPropertiesEnabled();
+
+        bool IsCopyPasteEnabled();
+    }
+}

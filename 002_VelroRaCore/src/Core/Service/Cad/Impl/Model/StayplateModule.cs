@@ -1,0 +1,6 @@
+namespace VelroRa.Core.Service.Cad.Impl.Model
+{
+    public class StayplateModule : CadBaseModule, ICadModule
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using VelroRa.Core.Domain;
+
+namespace VelroRa.Core.Service.Impl.Frames.Specifications
+{
+    public class RGPFrameSpecification : RoundFrameSpecificationBase
+    {
+        public RGPFrameSpecification()
+        {
+        }
+
+        public override FrameDataType FrameDataType
+        {
+            get { return FrameDataType.RGP; }
+        }
+    }
+}

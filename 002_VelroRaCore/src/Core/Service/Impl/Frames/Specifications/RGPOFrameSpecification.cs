@@ -1,0 +1,18 @@
+using VelroRa.Core.Domain;
+
+namespace VelroRa.Core.Service.Impl.Frames.Specifications
+{
+    public class RGPOFrameSpecification : RoundFrameSpecificationBase
+    {
+        public RGPOFrameSpecification()
+        {
+            IsRound = true;
+            IsOpen = true;
+        }
+
+        public override FrameDataType FrameDataType
+        {
+            get { return FrameDataType.RGPO; }
+        }
+    }
+}

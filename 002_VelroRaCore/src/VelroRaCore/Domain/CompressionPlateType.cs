@@ -1,0 +1,8 @@
+namespace VelroRa.Core.Domain {
+
+	public enum CompressionPlateMaterial {
+		Composite,
+		Steel,
+		Galvanized
+	}
+}

@@ -1,0 +1,9 @@
+namespace VelroRa.Core.Domain {
+
+	public enum FrameMaterial {
+		MildSteel,
+		Galvanized,
+		StainlessSteel,
+		Aluminium
+	}	
+}

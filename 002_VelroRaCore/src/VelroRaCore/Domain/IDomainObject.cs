@@ -1,0 +1,6 @@
+namespace VelroRa.Core.Domain {
+	public interface IDomainObject {
+		string Id { get; }
+		DomainType DomainType { get; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace VelroRa.Core.Domain {
+	public interface ISupportRoundCorner {
+		bool HasRoundCorner();
+	}
+}

@@ -1,0 +1,10 @@
+namespace VelroRa.Core.Domain {
+
+	public enum StayPlateMaterial {
+		Galvanized,
+		StainlessSteel,
+		Aluminium,
+		Brass
+	}
+
+}

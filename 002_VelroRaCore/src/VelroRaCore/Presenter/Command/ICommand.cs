@@ -1,0 +1,6 @@
+namespace VelroRa.Core.Presenter.Command {
+	public interface ICommand {
+		void Execute();
+		string Description { get; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace VelroRa.Core.Presenter {
+
+	public delegate void ActivityAction( Dto.Activity activity );
+}

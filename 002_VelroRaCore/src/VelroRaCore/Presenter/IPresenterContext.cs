@@ -1,0 +1,9 @@
+using VelroRa.Core.Domain;
+
+namespace VelroRa.Core.Presenter {
+	public interface IPresenterContext {
+		Project CurrentProject { get; }
+		
+		void ChangeProject( Project project );
+	}
+}

@@ -1,0 +1,7 @@
+namespace VelroRa.Core.View
+{
+    public interface IView
+    {
+        void ShowErrorMessageToUser(string message);
+    }
+}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VelroRa.Core.Translate;
 
 namespace VelroRa.Core.Domain
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VelroRa.Core.Translate;
 using System.IO;
 
 namespace VelroRa.Core.Domain

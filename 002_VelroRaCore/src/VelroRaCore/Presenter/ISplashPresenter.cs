@@ -1,6 +1,4 @@
 using VelroRa.Core.Service;
-using VelroRa.Core.Service.Update;
-using VelroRa.Core.Service.Update.Impl;
 
 
 namespace VelroRa.Core.Presenter {

@@ -1,6 +1,5 @@
 namespace VelroRa.Core.Service {
 	
-	public delegate void DownloadInfo( int procent );
 	
 	public interface IConfigurationService {
 		string GetBaseDirectory();

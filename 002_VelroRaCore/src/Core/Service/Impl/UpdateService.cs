@@ -32,7 +32,7 @@ namespace VelroRa.Core.Service.Impl
                 var thisBuildVersion = ConfigurationService.GetCurrentBuildVersion();
                 int latestBuildVersion = Int32.Parse(VersionInfo.Version.Substring(VersionInfo.Version.LastIndexOf(".") + 1));
                 info.LatestVersion = VersionInfo.Version;
-                info.Status = thisBuildVersion < latestBuildVersion ? UpdateInfoStatus.NewVersionFound : UpdateInfoStatus.NoUpdateFound;
+                info.Status = thisBuildVersion < latestBuildVersion ? UpdateInfoStatus.UpdateAvailable : UpdateInfoStatus.Latest;
             }
             catch (WebException)
             {

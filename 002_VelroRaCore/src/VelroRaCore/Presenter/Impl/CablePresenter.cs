@@ -1,6 +1,5 @@
 namespace VelroRa.Core.Presenter.Impl
 {
-    using Common;
     using Domain;
     using Presenter.Dto;
     using Service;
@@ -105,7 +104,7 @@ namespace VelroRa.Core.Presenter.Impl
 
         private int GetCableBlockWidth(CableOptionsDto cableDto)
         {
-            var curentCableType = cableDto.CableModuleSize == CableModuleSize.Standard
+            var curentCableType = cableDto.CableModuleSize == CableModuleSize.Auto
                                 ? CableService.GetCableModuleType(cableDto.Diameter, cableDto.CableType)
                                 : CableService.GetCableModuleType(
                                     cableDto.Diameter,
@@ -118,7 +117,7 @@ namespace VelroRa.Core.Presenter.Impl
         {
             CurrentCable.Diameter = cableDto.Diameter;
             CurrentCable.Description = cableDto.Description;
-            CurrentCable.CableModuleType = cableDto.CableModuleSize == CableModuleSize.Standard
+            CurrentCable.CableModuleType = cableDto.CableModuleSize == CableModuleSize.Auto
                                                ? CableService.GetCableModuleType(
                                                    cableDto.Diameter,
                                                    cableDto.CableType)

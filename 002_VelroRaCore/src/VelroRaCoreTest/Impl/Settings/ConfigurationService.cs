@@ -3,7 +3,6 @@ using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
 using VelroRa.Core;
-using VelroRa.Core.Service.Impl.Settings;
 
 namespace VelroRa.Core.Service.Impl.Configuration
 {

@@ -109,7 +109,7 @@ namespace VelroRa.Core.Presenter.Impl
                 }
               
                 CableModuleType moduleType = 
-                    (item.ModuleSize == CableListModuleSizeValue.RESTRICTED || item.ModuleSize == CableListModuleSizeValue.NONE) ?
+                    (item.ModuleSize == CableListModuleSizeValue.AUTO || item.ModuleSize == CableListModuleSizeValue.NONE) ?
                     CableService.GetCableModuleType(diameter, item.ModuleType) :
                     CableService.GetCableModuleType(diameter, item.ModuleType, (CableModuleSize)item.ModuleSize);
 

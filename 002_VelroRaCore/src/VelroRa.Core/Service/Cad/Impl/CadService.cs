@@ -134,7 +134,7 @@ namespace VelroRa.Core.Service.Cad.Impl
                     {
                         int? compressionPlateNumber = null;
                         var cornerType = Core.Domain.CornerType.NONE;
-                        if (endPacking.Frame.FrameType.EndPacking == Core.Domain.EndPackingType.PTG_180)
+                        if (endPacking.Frame.FrameType.EndPacking == Core.Domain.EndPackingType.STG_1)
                         {
                             compressionPlateNumber = GetMaterialNumber("CompressionPlate", materials);
                             cornerType = window.GetRoundedCornersForWindow();

@@ -253,7 +253,7 @@ namespace VelroRa.Core.Service.Report.Impl {
             }
 
             // for the stg frame we need to find the compression plate
-            if (endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_137_5) {
+            if (endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_1) {
                 productForEndpacking = ProductService.FindProductForCompressionPlate(endPacking.Frame);
                 if (productForEndpacking != null) {
                     AddProductToList(colMaterial,
@@ -343,11 +343,11 @@ namespace VelroRa.Core.Service.Report.Impl {
                 ProgramVersion = ConfigurationService.GetCurrentVersion(),
                 CurrentDate = DateTime.Now.ToString(),
                 ProjectName = reportStrategy.ProjectName,
-                FrameName = reportRange == ReportRangeType.Project ? "" : reportStrategy.FrameName,
+                FrameName = reportRange == ReportRangeType.CurrentProject ? "" : reportStrategy.FrameName,
                 ReportType = ReportType.Order,
             };
 
-            if (reportRange == ReportRangeType.Project) {
+            if (reportRange == ReportRangeType.CurrentProject) {
                 reportData.Material = GetProductForFrames(reportStrategy.CurrentProject.Frames);
             } else {
                 var colFrames = new List<Frame>();
@@ -372,7 +372,7 @@ namespace VelroRa.Core.Service.Report.Impl {
 
             IList<Frame> colFrames = null;
 
-            if (reportRange == ReportRangeType.Project) {
+            if (reportRange == ReportRangeType.CurrentProject) {
                 colFrames = reportStrategy.CurrentProject.Frames;
             } else {
                 colFrames = new List<Frame>();
@@ -447,7 +447,7 @@ namespace VelroRa.Core.Service.Report.Impl {
             };
 
 
-            if (reportRange == ReportRangeType.Project) {
+            if (reportRange == ReportRangeType.CurrentProject) {
                 foreach (var frameItem in reportStrategy.CurrentProject.Frames) {
                     for (int j = frameItem.ActualWindowsCountY - 1; j >= 0; j--) {
                         for (int i = 0; i < frameItem.ActualWindowsCountX; i++) {
@@ -523,7 +523,7 @@ namespace VelroRa.Core.Service.Report.Impl {
 
             foreach (var endPacking in window.Frame.EndPackings) {
                 if (endPacking.Window == window) {
-                    if (endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_137_5) {
+                    if (endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_1) {
                         var item = new PackingInstructionReportData.PackingInstruction();
                         item.Description = "Endpacking STG";
                         item.Diameter = "";

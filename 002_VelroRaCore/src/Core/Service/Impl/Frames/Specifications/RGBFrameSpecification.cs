@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGBFrameSpecification : NormalFrameSpecificationBase
+    public class RGBFrameSpecification : NormalFrameSpecificationBase, IFrameSpecification
     {
         public RGBFrameSpecification()
         {

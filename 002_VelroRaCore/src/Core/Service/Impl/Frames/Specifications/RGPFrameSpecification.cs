@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGPFrameSpecification : RoundFrameSpecificationBase
+    public class RGPFrameSpecification : RoundFrameSpecificationBase, IFrameSpecification
     {
         public RGPFrameSpecification()
         {

@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGPOFrameSpecification : RoundFrameSpecificationBase
+    public class RGPOFrameSpecification : RoundFrameSpecificationBase, IFrameSpecification
     {
         public RGPOFrameSpecification()
         {

@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGSCFrameSpecification : NormalFrameSpecificationBase
+    public class RGSCFrameSpecification : NormalFrameSpecificationBase, IFrameSpecification
     {
         public RGSCFrameSpecification()
         {

@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGSFrameSpecification : NormalFrameSpecificationBase
+    public class RGSFrameSpecification : NormalFrameSpecificationBase, IFrameSpecification
     {
         public RGSFrameSpecification()
         {

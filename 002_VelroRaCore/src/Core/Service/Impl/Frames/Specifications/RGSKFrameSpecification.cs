@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGSKFrameSpecification : NormalFrameSpecificationBase
+    public class RGSKFrameSpecification : NormalFrameSpecificationBase, IFrameSpecification
     {
         public RGSKFrameSpecification()
         {

@@ -2,7 +2,7 @@ using VelroRa.Core.Domain;
 
 namespace VelroRa.Core.Service.Impl.Frames.Specifications
 {
-    public class RGSRFrameSpecification : NormalFrameSpecificationBase
+    public class RGSRFrameSpecification : NormalFrameSpecificationBase, IFrameSpecification
     {
         public RGSRFrameSpecification()
         {

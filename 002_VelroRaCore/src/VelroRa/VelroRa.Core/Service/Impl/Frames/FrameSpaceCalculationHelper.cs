@@ -43,7 +43,7 @@ namespace VelroRa.Core.Service.Impl.Frames
 
             var strategy = RoundedCornersStrategyFactory.GetStrategy(frame.FrameType.CornerRadius);
 
-            var numberOfCorners = (frame.FrameType.CornerRadius == 20 && frame.FrameType.EndPacking == EndPackingType.PacPlaten) ? 2 : 4;
+            var numberOfCorners = (frame.FrameType.CornerRadius == 20 && frame.FrameType.EndPacking == EndPackingType.STG_1) ? 2 : 4;
                                   
             var cr = frame.FrameType.CornerRadius;
             var h = strategy.AdditionalSpareBlockHeight;
@@ -74,7 +74,7 @@ namespace VelroRa.Core.Service.Impl.Frames
                     .GetRoundedCornersForWindow().HasTopCorner())
             {
                 // Rounded corners
-                if (window.Frame.FrameType.CornerRadius == 20 && window.Frame.FrameType.EndPacking == EndPackingType.PacPlaten)
+                if (window.Frame.FrameType.CornerRadius == 20 && window.Frame.FrameType.EndPacking == EndPackingType.STG_1)
                 {
                     // radius 20, PacPlaten
                     return 40;// radius 20
@@ -122,7 +122,7 @@ namespace VelroRa.Core.Service.Impl.Frames
             if ((corners.HasTopLeftCorner() || corners.HasTopRightCorner()))
             {
                 // Radius20 and pacPlaten has already been reserved
-                if (window.Frame.FrameType.CornerRadius != 20 || window.Frame.FrameType.EndPacking != EndPackingType.PacPlaten)
+                if (window.Frame.FrameType.CornerRadius != 20 || window.Frame.FrameType.EndPacking != EndPackingType.STG_1)
                     removedSpace += window.Frame.FrameType.CornerRadius*window.Frame.FrameType.WindowWidth;
             }
 

@@ -5,14 +5,10 @@ using WW.Cad.Model.Tables;
 using VelroRa.Core.Service.Cad.Impl.Drawer.Utils;
 using VelroRa.Core.Service.Cad.Impl.Model;
 using WW.Cad.Drawing;
-using VelroRa.Core.Resource;
 using VelroRa.Core.Helper;
 using VelroRa.Core.Extension;
-using VelroRa.Core.Repository;
-using VelroRa.Core.Api.Dtos;
 using WW.Math;
 using VelroRa.Core.Domain;
-using VelroRa.Core.Repository.Impl;
 
 
 
@@ -29,7 +25,7 @@ namespace VelroRa.Core.Service.Cad.Impl.Drawer
         public void DrawModule(DxfBlock block, ICadModule module)
         {
             var cable = module as CableModule;
-            if(CableType.NbGround == cable.Type.CableType)
+            if(CableType.Regular == cable.Type.CableType)
             {
                 DrawRegular(block, module, cable);
             }

@@ -5,14 +5,10 @@ using WW.Cad.Model.Tables;
 using VelroRa.Core.Service.Cad.Impl.Drawer.Utils;
 using VelroRa.Core.Service.Cad.Impl.Model;
 using WW.Cad.Drawing;
-using VelroRa.Core.Resource;
 using VelroRa.Core.Helper;
 using VelroRa.Core.Extension;
-using VelroRa.Core.Repository;
-using VelroRa.Core.Api.Dtos;
 using WW.Math;
 using VelroRa.Core.Domain;
-using VelroRa.Core.Repository.Impl;
 
 
 namespace VelroRa.Core.Service.Cad.Impl.Drawer
@@ -35,7 +31,7 @@ namespace VelroRa.Core.Service.Cad.Impl.Drawer
             var endPacking = module as EndPackingModule;
             
             string resourceKey = EndPackingHelper.GetStrippedEndPackingType(endPacking.EndPackingType) + ("_" + endPacking.FrameHeightDescription);
-            if (endPacking.EndPackingType == EndPackingType.ST5_1 && endPacking.CornerType.HasTopCorner())
+            if (endPacking.EndPackingType == EndPackingType.STG_1 && endPacking.CornerType.HasTopCorner())
             {
                 if(endPacking.CornerType.HasTopLeftCorner() && endPacking.CornerType.HasTopRightCorner())
                 {

@@ -4,14 +4,10 @@ using WW.Cad.Model.Tables;
 using VelroRa.Core.Service.Cad.Impl.Drawer.Utils;
 using VelroRa.Core.Service.Cad.Impl.Model;
 using WW.Cad.Drawing;
-using VelroRa.Core.Resource;
 using VelroRa.Core.Helper;
 using VelroRa.Core.Extension;
-using VelroRa.Core.Repository;
-using VelroRa.Core.Api.Dtos;
 using WW.Math;
 using VelroRa.Core.Domain;
-using VelroRa.Core.Repository.Impl;
 using VelroRa.Core.Service.Impl.Frames;
 
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using VelroRa.Core.Domain;
-using VelroRa.Core.Service.Cad.Impl.Load;
 using WW.Cad.Drawing;
 using WW.Cad.IO;
 using WW.Cad.Model;

@@ -1,0 +1,6 @@
+namespace VelroRa.Core.Presenter
+{
+    public interface IPresenter
+    {
+    }
+}

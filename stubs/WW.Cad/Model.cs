@@ -1,398 +1,217 @@
-// Stand-in for WW.Cad (model, tables, objects, cloning, bounds): only the members VelroRa calls.
+// Stand-in for WW.Cad (WW.Cad.Model: model, collections, colours, cloning); only the members VelroRa calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using WW.Cad.Base;
-using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Objects;
 using WW.Cad.Model.Tables;
-using WW.Drawing;
-using WW.Math;
 
-namespace WW.Cad.Base
+namespace WW.Cad.Model;
+
+public enum CellAlignment
 {
-    public interface IGraphCloneable
+    TopLeft = 1, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight
+}
+
+public enum ReferenceResolutionType
+{
+    CloneMissing
+}
+
+public enum ZeroHandling
+{
+    ShowZeroes, SuppressDecimalTrailingZeroes
+}
+
+public struct Color
+{
+    internal short Index;
+
+    internal Color(short index)
     {
-        IGraphCloneable Clone(CloneContext context);
+        Index = index;
     }
 }
 
-namespace WW.Collections.Generic
+public static class Colors
 {
-    public class DxfList<T> : List<T>
+    public static readonly Color Red = new Color(1);
+    public static readonly Color White = new Color(7);
+    public static readonly Color Gray = new Color(8);
+}
+
+public struct EntityColor
+{
+    internal short Index;
+
+    internal EntityColor(short index)
     {
-        public void AddRange(params T[] items)
-        {
-            base.AddRange(items);
-        }
+        Index = index;
     }
 }
 
-namespace WW.Cad.Model
+public static class EntityColors
 {
-    public enum CellAlignment
+    public static readonly EntityColor Red = new EntityColor(1);
+    public static readonly EntityColor White = new EntityColor(7);
+    public static readonly EntityColor Gray = new EntityColor(8);
+}
+
+public abstract class DxfValueFormat
+{
+    internal abstract string Format(object value);
+
+    public class String : DxfValueFormat
     {
-        TopLeft = 1, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight
+        internal override string Format(object value) => Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    public enum ReferenceResolutionType
+    public class WholeNumber : DxfValueFormat
     {
-        CloneMissing
+        internal override string Format(object value) => Convert.ToInt64(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+    }
+}
+
+public class DxfTableCellRange
+{
+    internal int Top, Left, Bottom, Right;
+
+    public DxfTableCellRange(int topRow, int leftColumn, int bottomRow, int rightColumn)
+    {
+        Top = topRow;
+        Left = leftColumn;
+        Bottom = bottomRow;
+        Right = rightColumn;
     }
 
-    public enum ZeroHandling
+    internal bool Contains(int row, int col) => row >= Top && row <= Bottom && col >= Left && col <= Right;
+}
+
+public class CloneContext
+{
+    private readonly Dictionary<DxfBlock, DxfBlock> map = new Dictionary<DxfBlock, DxfBlock>();
+    private readonly List<DxfBlock> added = new List<DxfBlock>();
+    private readonly DxfModel target;
+
+    public CloneContext(DxfModel source, DxfModel target, ReferenceResolutionType type)
     {
-        ShowZeroes, SuppressDecimalTrailingZeroes
+        this.target = target;
     }
 
-    public struct Color
-    {
-        internal short Index;
+    public bool RenameClashingBlocks { get; set; }
 
-        internal Color(short index)
+    internal DxfBlock Map(DxfBlock block)
+    {
+        if (block == null || target.Blocks.Contains(block))
         {
-            Index = index;
+            return block;
         }
-    }
-
-    public static class Colors
-    {
-        public static readonly Color Red = new Color(1);
-        public static readonly Color White = new Color(7);
-        public static readonly Color Gray = new Color(8);
-    }
-
-    public struct EntityColor
-    {
-        internal short Index;
-
-        internal EntityColor(short index)
+        DxfBlock r;
+        if (map.TryGetValue(block, out r))
         {
-            Index = index;
-        }
-    }
-
-    public static class EntityColors
-    {
-        public static readonly EntityColor Red = new EntityColor(1);
-        public static readonly EntityColor White = new EntityColor(7);
-        public static readonly EntityColor Gray = new EntityColor(8);
-    }
-
-    public abstract class DxfValueFormat
-    {
-        internal abstract string Format(object value);
-
-        public class String : DxfValueFormat
-        {
-            internal override string Format(object value) => Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
-        }
-
-        public class WholeNumber : DxfValueFormat
-        {
-            internal override string Format(object value) => Convert.ToInt64(value).ToString(System.Globalization.CultureInfo.InvariantCulture);
-        }
-    }
-
-    public class DxfTableCellRange
-    {
-        internal int Top, Left, Bottom, Right;
-
-        public DxfTableCellRange(int topRow, int leftColumn, int bottomRow, int rightColumn)
-        {
-            Top = topRow;
-            Left = leftColumn;
-            Bottom = bottomRow;
-            Right = rightColumn;
-        }
-
-        internal bool Contains(int row, int col) => row >= Top && row <= Bottom && col >= Left && col <= Right;
-    }
-
-    public class CloneContext
-    {
-        private readonly Dictionary<DxfBlock, DxfBlock> map = new Dictionary<DxfBlock, DxfBlock>();
-        private readonly List<DxfBlock> added = new List<DxfBlock>();
-        private readonly DxfModel target;
-
-        public CloneContext(DxfModel source, DxfModel target, ReferenceResolutionType type)
-        {
-            this.target = target;
-        }
-
-        public bool RenameClashingBlocks { get; set; }
-
-        internal DxfBlock Map(DxfBlock block)
-        {
-            if (block == null || target.Blocks.Contains(block))
-            {
-                return block;
-            }
-            DxfBlock r;
-            if (map.TryGetValue(block, out r))
-            {
-                return r;
-            }
-            Func<string, bool> taken = n => target.Blocks.Concat(added).Any(b => string.Equals(b.Name, n, StringComparison.OrdinalIgnoreCase));
-            if (taken(block.Name) && !RenameClashingBlocks)
-            {
-                return map[block] = target.Blocks.First(b => string.Equals(b.Name, block.Name, StringComparison.OrdinalIgnoreCase));
-            }
-            string name = block.Name;
-            for (int i = 1; taken(name); i++)
-            {
-                name = block.Name + "_" + i;
-            }
-            r = map[block] = new DxfBlock(name);
-            added.Add(r);
-            foreach (var e in block.Entities)
-            {
-                r.Entities.Add((DxfEntity)e.Clone(this));
-            }
             return r;
         }
-
-        public void ResolveReferences()
+        Func<string, bool> taken = n => target.Blocks.Concat(added).Any(b => string.Equals(b.Name, n, StringComparison.OrdinalIgnoreCase));
+        if (taken(block.Name) && !RenameClashingBlocks)
         {
-            foreach (var b in added)
-            {
-                target.Blocks.Add(b);
-            }
-            added.Clear();
+            return map[block] = target.Blocks.First(b => string.Equals(b.Name, block.Name, StringComparison.OrdinalIgnoreCase));
         }
+        string name = block.Name;
+        for (int i = 1; taken(name); i++)
+        {
+            name = block.Name + "_" + i;
+        }
+        r = map[block] = new DxfBlock(name);
+        added.Add(r);
+        foreach (var e in block.Entities)
+        {
+            r.Entities.Add((DxfEntity)e.Clone(this));
+        }
+        return r;
     }
 
-    public class DxfBlockCollection : Collection<DxfBlock>
+    public void ResolveReferences()
     {
-        private readonly DxfModel model;
-
-        internal DxfBlockCollection(DxfModel model)
+        foreach (var b in added)
         {
-            this.model = model;
+            target.Blocks.Add(b);
         }
-
-        protected override void InsertItem(int index, DxfBlock item)
-        {
-            item.Model = model;
-            base.InsertItem(index, item);
-        }
-    }
-
-    public class DxfLayoutCollection : IEnumerable<DxfLayout>
-    {
-        private readonly DxfModel model;
-        private readonly List<DxfLayout> list = new List<DxfLayout>();
-        private readonly Dictionary<string, DxfLayout> keys = new Dictionary<string, DxfLayout>(StringComparer.OrdinalIgnoreCase);
-
-        internal DxfLayoutCollection(DxfModel model)
-        {
-            this.model = model;
-        }
-
-        public DxfLayout this[string name]
-        {
-            get
-            {
-                DxfLayout l;
-                return keys.TryGetValue(name, out l) ? l : list.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
-            }
-        }
-
-        public void Add(DxfLayout layout)
-        {
-            layout.Model = model;
-            keys[layout.Name] = layout;
-            list.Add(layout);
-        }
-
-        public IEnumerator<DxfLayout> GetEnumerator() => list.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
-    }
-
-    public class DxfModel : IDisposable
-    {
-        public DxfModel()
-        {
-            Blocks = new DxfBlockCollection(this);
-            Layouts = new DxfLayoutCollection(this);
-            Layouts.Add(new DxfLayout("Layout1"));
-            TextStyles.Add(new DxfTextStyle("Standard", "txt"));
-        }
-
-        public DxfBlockCollection Blocks { get; }
-        public DxfDimensionStyle DefaultDimensionStyle { get; } = new DxfDimensionStyle("Standard");
-        public List<DxfEntity> Entities { get; } = new List<DxfEntity>();
-        public List<DxfImageDef> Images { get; } = new List<DxfImageDef>();
-        public DxfLayoutCollection Layouts { get; }
-        public List<DxfTableStyle> TableStyles { get; } = new List<DxfTableStyle>();
-        public List<DxfTextStyle> TextStyles { get; } = new List<DxfTextStyle>();
-
-        public void Dispose()
-        {
-            foreach (var d in Images)
-            {
-                d.Bitmap = null;
-            }
-        }
+        added.Clear();
     }
 }
 
-namespace WW.Cad.Model.Tables
+public class DxfBlockCollection : Collection<DxfBlock>
 {
-    public class DxfBlock
-    {
-        public DxfBlock(string name)
-        {
-            Name = name;
-        }
+    private readonly DxfModel model;
 
-        public string Name { get; set; }
-        public List<DxfEntity> Entities { get; } = new List<DxfEntity>();
-        public DxfModel Model { get; internal set; }
+    internal DxfBlockCollection(DxfModel model)
+    {
+        this.model = model;
     }
 
-    public class DxfDimensionStyle
+    protected override void InsertItem(int index, DxfBlock item)
     {
-        internal DxfDimensionStyle(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; set; }
-        public ZeroHandling ZeroHandling { get; set; }
-        internal double TextHeight = 2.5;
-        internal double ArrowSize = 2.5;
-    }
-
-    public class DxfDimensionStyleOverrides
-    {
-        public double TextHeight { get; set; } = double.NaN;
-        public double ArrowSize { get; set; } = double.NaN;
-        public bool TextAboveDimensionLine { get; set; }
-    }
-
-    public class DxfLayer
-    {
-        public DxfLayer(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; set; }
-    }
-
-    public class DxfTextStyle
-    {
-        public DxfTextStyle(string name, string fontFilename)
-        {
-            Name = name;
-            FontFilename = fontFilename;
-        }
-
-        public string Name { get; set; }
-        public string FontFilename { get; set; }
-        public double FixedHeight { get; set; }
+        item.Model = model;
+        base.InsertItem(index, item);
     }
 }
 
-namespace WW.Cad.Model.Objects
+public class DxfLayoutCollection : IEnumerable<DxfLayout>
 {
-    public class DxfImageDef
+    private readonly DxfModel model;
+    private readonly List<DxfLayout> list = new List<DxfLayout>();
+    private readonly Dictionary<string, DxfLayout> keys = new Dictionary<string, DxfLayout>(StringComparer.OrdinalIgnoreCase);
+
+    internal DxfLayoutCollection(DxfModel model)
     {
-        public DxfImageDef(DxfModel model)
-        {
-        }
-
-        public string Filename { get; set; }
-        public Size2D Size { get; set; }
-        public Size2D DefaultPixelSize { get; set; }
-        public bool ImageIsLoaded { get; set; }
-        internal IBitmap Bitmap;
-
-        public void SetBitmap(IBitmap bitmap)
-        {
-            Bitmap = bitmap;
-        }
+        this.model = model;
     }
 
-    public class DxfLayout
+    public DxfLayout this[string name]
     {
-        internal DxfLayout(string name)
+        get
         {
-            Name = name;
-        }
-
-        public string Name { get; set; }
-        public int TabOrder { get; set; } = 1;
-        public DxfModel Model { get; internal set; }
-        public List<DxfEntity> Entities { get; } = new List<DxfEntity>();
-        public List<DxfViewport> Viewports { get; } = new List<DxfViewport>();
-        public DxfPlotSettings PlotSettings { get; } = new DxfPlotSettings();
-    }
-
-    public class DxfPlotSettings
-    {
-        public double UnprintableMarginLeft { get; set; }
-        public double UnprintableMarginRight { get; set; }
-        public double UnprintableMarginTop { get; set; }
-        public double UnprintableMarginBottom { get; set; }
-        public Size2D PlotPaperSize { get; set; } = new Size2D(297, 210);
-        public Point2D PaperImageOrigin { get; set; }
-    }
-
-    public class DxfTableCellStyle
-    {
-        public CellAlignment CellAlignment { get; set; }
-        public Color ContentColor { get; set; }
-        public DxfTextStyle TextStyle { get; set; }
-        public double TextHeight { get; set; } = double.NaN;
-        public double HorizontalMargin { get; set; } = double.NaN;
-        public double VerticalMargin { get; set; } = double.NaN;
-        internal Color BorderColor;
-
-        public void SetAllBordersColor(Color color)
-        {
-            BorderColor = color;
+            DxfLayout l;
+            return keys.TryGetValue(name, out l) ? l : list.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
         }
     }
 
-    public class DxfTableStyle
+    internal void Add(DxfLayout layout)
     {
-        public DxfTableStyle(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; set; }
-        public DxfTableCellStyle DataCellStyle { get; } = new DxfTableCellStyle();
-        public DxfTableCellStyle HeaderCellStyle { get; } = new DxfTableCellStyle();
-        public DxfTableCellStyle TitleCellStyle { get; } = new DxfTableCellStyle();
-        public DxfTableCellStyle TableCellStyle { get; } = new DxfTableCellStyle();
-        public double HorizontalCellMargin { get; set; } = 1;
-        public double VerticalCellMargin { get; set; } = 1;
+        layout.Model = model;
+        keys[layout.Name] = layout;
+        list.Add(layout);
     }
+
+    public IEnumerator<DxfLayout> GetEnumerator() => list.GetEnumerator();
+    IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
 }
 
-namespace WW.Cad.Drawing
+public class DxfModel : IDisposable
 {
-    public class TransformConfig
+    public DxfModel()
     {
+        Blocks = new DxfBlockCollection(this);
+        Layouts = new DxfLayoutCollection(this);
+        Layouts.Add(new DxfLayout("Layout1"));
+        TextStyles.Add(new DxfTextStyle("Standard", "txt"));
     }
 
-    public class BoundsCalculator
-    {
-        public Bounds3D Bounds { get; private set; } = new Bounds3D();
+    public DxfBlockCollection Blocks { get; }
+    public DxfDimensionStyle DefaultDimensionStyle { get; } = new DxfDimensionStyle("Standard");
+    public List<DxfEntity> Entities { get; } = new List<DxfEntity>();
+    public List<DxfImageDef> Images { get; } = new List<DxfImageDef>();
+    public DxfLayoutCollection Layouts { get; }
+    public List<DxfTableStyle> TableStyles { get; } = new List<DxfTableStyle>();
+    public List<DxfTextStyle> TextStyles { get; } = new List<DxfTextStyle>();
 
-        public void GetBounds(DxfModel model, IEnumerable<DxfEntity> entities)
+    public void Dispose()
+    {
+        foreach (var d in Images)
         {
-            Bounds = new Bounds3D();
-            foreach (var e in entities)
-            {
-                e.AddBounds(Bounds, Matrix4D.Identity);
-            }
+            d.Bitmap = null;
         }
     }
 }

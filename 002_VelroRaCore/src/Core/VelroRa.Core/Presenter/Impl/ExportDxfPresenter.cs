@@ -122,6 +122,8 @@ namespace VelroRa.Core.Presenter.Impl
                     IList<ReportProduct> products = this.ReportService.GetMaterialForFrame(frame);
                     int weight = this.ReportService.CalculateWeightForProducts(products);
                     info.TotalWeight = this.ReportService.FormatWeight(weight);
+                    info.TransitReference = frame.Name;
+                    info.Overview = frame.FrameDescription;
 
                     var fileName = CreateFileNameForFrame(frame);
                     this.CadService.ExportFrameToDxf(Path.Combine(destination, fileName), frame, CadLayoutType.A2, info);

@@ -3,8 +3,6 @@ using Keys = VelroRa.Core.Configuration;
 
 namespace VelroRa.Core.Service.Impl.Frames.Strategy
 {
-    using Configuration = VelroRa.Core.Configuration;
-
     public static class RoundedCornersStrategyFactory
     {
         private static readonly IRoundedCornersStrategy[] Strategies =

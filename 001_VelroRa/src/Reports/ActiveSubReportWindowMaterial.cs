@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.SectionReportModel;
-using VelroRa.Core.Service.Report.PackingInstructionReportData;
+using static VelroRa.Core.Service.Report.PackingInstructionReportData;
 
 namespace VelroRa.Reports
 {

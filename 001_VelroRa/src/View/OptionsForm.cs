@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using VelroRa.Core.Domain;
 using VelroRa.Core.Presenter;
 using VelroRa.Core.Presenter.Dto;
-using VelroRa.Core.Repository;
 using VelroRa.Core.View;
 
 namespace VelroRa.View

@@ -47,21 +47,21 @@ namespace VelroRa.Reports.Strategy
             {
                 switch (data.ReportType)
                 {
-                    case ReportType.OrderReport:
+                    case ReportType.Order:
                         tempReport = new ActiveReportOrder()
                         {
                             ReportData = (OrderReportData) data
                         };
                         mainReport = MergeReportToMainReport(mainReport, tempReport);
                         break;
-                    case ReportType.OverviewReport:
+                    case ReportType.Overview:
                         tempReport = new ActiveReportOverview()
                         {
                             ReportData = (OverviewReportData) data
                         };
                         mainReport = MergeReportToMainReport(mainReport, tempReport);
                         break;
-                    case ReportType.PackingInstructionReport:
+                    case ReportType.PackingInstruction:
                         tempReport = new ActiveReportPackingInstructions()
                         {
                             ReportData = (PackingInstructionReportData)data

@@ -5,7 +5,7 @@ namespace VelroRa.UI.Extensions
 {
     public static class MetaDrawExtension
     {
-        public static void AddResourceImage(this MetaDraw metaDraw, string resourceKey, int left, int top, int right, int bottom)
+        public static void AddResourceImage(this global::BTIS.MetaDraw.MetaDraw metaDraw, string resourceKey, int left, int top, int right, int bottom)
         {
             metaDraw.PictureOptions = PictureFlags.Keep_Aspect;
             byte[] byteArray = ResourceHelper.GetResource(resourceKey);
@@ -16,7 +16,7 @@ namespace VelroRa.UI.Extensions
         }
 
 
-        public static void AddThinLine(this MetaDraw metaDraw, int startX, int startY, int stopX, int stopY)
+        public static void AddThinLine(this global::BTIS.MetaDraw.MetaDraw metaDraw, int startX, int startY, int stopX, int stopY)
         {
             metaDraw.AddObject(ObjectTypes.Object_Line, startX, startY, stopX, stopY);
             metaDraw.LineWidth = 0;

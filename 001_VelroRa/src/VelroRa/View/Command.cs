@@ -33,7 +33,5 @@ namespace VelroRa
         ImportProject
     }
 
-    public delegate void CommandAction(Command item, Source source);
     public delegate void CommandStateChanged(Command item, bool enabled);
-    public delegate void CommandWithModelAction(Command item, Source source, IDomainObject model);
 }

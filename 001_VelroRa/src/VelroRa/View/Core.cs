@@ -15,9 +15,6 @@ namespace VelroRa
 
     public delegate void FrameAction(Frame frame);
     public delegate void FrameRenamedAction(Frame frame, string newName);
-    public delegate void WindowAction(Window window);
-    public delegate void ModelAction(IDomainObject model);
-    public delegate void MoveModelAction(IModule model, int left, int top, int right, int bottom);
 
     public delegate void VisualPartAction(VisualPart part, bool show);
 

@@ -147,7 +147,7 @@ namespace VelroRa.View
             Material_CheckedChanged(optMaterial[(int)value.Material], new EventArgs());
             optEndpacking[(int)value.EndPacking].Checked = true;
             optEPMaterial[(int)value.EndPackingMaterial].Checked = true;
-            CompressionPlateComposite.Checked = value.CompressionPlateMaterial == CompressionPlateMaterial.Std;
+            CompressionPlateComposite.Checked = value.CompressionPlateMaterial == CompressionPlateMaterial.Composite;
             CompressionPlateGalvanized.Checked = value.CompressionPlateMaterial == CompressionPlateMaterial.Galvanized;
             optStayplate[(int) value.StayPlateMaterial].Checked = true;
             optType[(int)value.FrameType].Checked = true;
@@ -175,7 +175,7 @@ namespace VelroRa.View
             var frameOptions = new FrameOptionsDto
             {
                 Comment = txtComment.Text,
-                CompressionPlateMaterial = CompressionPlateComposite.Checked ? CompressionPlateMaterial.Std : CompressionPlateMaterial.Galvanized,
+                CompressionPlateMaterial = CompressionPlateComposite.Checked ? CompressionPlateMaterial.Composite : CompressionPlateMaterial.Galvanized,
                 EMP = chkEMP.Checked,
                 EndPacking = (EndPackingType)RadioButtonHelper.GetSelectedOptionButtonIndex(optEndpacking),
                 EndPackingMaterial = (EndPackingMaterial)RadioButtonHelper.GetSelectedOptionButtonIndex(optEPMaterial),
@@ -411,8 +411,8 @@ namespace VelroRa.View
                 var roundCornerData = CurrentFrame.AvailableRoundCornerSizes.FirstOrDefault(r => r.Radius == radius);
                 if (roundCornerData != null)
                 {
-                    optEndpacking[0].Enabled = roundCornerData.AllowedEndpackingTypes.Contains(EndPackingType.STG1);
-                    optEndpacking[1].Enabled = roundCornerData.AllowedEndpackingTypes.Contains(EndPackingType.PTG120);
+                    optEndpacking[0].Enabled = roundCornerData.AllowedEndpackingTypes.Contains(EndPackingType.STG_1);
+                    optEndpacking[1].Enabled = roundCornerData.AllowedEndpackingTypes.Contains(EndPackingType.PTG_120);
                     if (optEndpacking[0].Checked && !optEndpacking[0].Enabled)
                     {
                         optEndpacking[1].Checked = true;

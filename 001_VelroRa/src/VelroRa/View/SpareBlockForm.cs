@@ -61,11 +61,11 @@ namespace VelroRa.View
             SpareBlocks = spareBlocks;
             ValidateSpareBlockTypeConfiguration();
 
-            optUBlock.Checked = value.SelectedSpareBlock.SpareBlockDataType == SpareBlockDataType.UnitHeight;
+            optUBlock.Checked = value.SelectedSpareBlock.SpareBlockDataType == SpareBlockDataType.UBlock;
             optSpareBlock.Checked = value.SelectedSpareBlock.SpareBlockDataType == SpareBlockDataType.Solid;
 
             fraModuleSize.Visible = value.SelectedSpareBlock.SpareBlockDataType == SpareBlockDataType.Solid;
-            fraUBlock.Visible = value.SelectedSpareBlock.SpareBlockDataType == SpareBlockDataType.UnitHeight;
+            fraUBlock.Visible = value.SelectedSpareBlock.SpareBlockDataType == SpareBlockDataType.UBlock;
 
             var currentOptionControls = GetCurrentRadioButtonList(value.SelectedSpareBlock.SpareBlockDataType);
             var currentKeys = GetCurrentKeys(value.SelectedSpareBlock.SpareBlockDataType);
@@ -85,21 +85,21 @@ namespace VelroRa.View
         private string[] GetCurrentKeys(SpareBlockDataType spareBlockDataType)
         {
             if (spareBlockDataType == SpareBlockDataType.Solid) return SolidKeys;
-            else if (spareBlockDataType == SpareBlockDataType.UnitHeight) return UBlockKeys;
+            else if (spareBlockDataType == SpareBlockDataType.UBlock) return UBlockKeys;
             else throw new Exception("Configuration error in SpareBlockView, unknown type " + spareBlockDataType);
         }
 
         private RadioButton[] GetCurrentRadioButtonList(SpareBlockDataType spareBlockDataType)
         {
             if (spareBlockDataType == SpareBlockDataType.Solid) return SolidRadioButtons;
-            else if (spareBlockDataType == SpareBlockDataType.UnitHeight) return UBlockRadioButtons;
+            else if (spareBlockDataType == SpareBlockDataType.UBlock) return UBlockRadioButtons;
             else throw new Exception("Configuration error in SpareBlockView, unknown type " + spareBlockDataType);
         }
 
         private void ValidateSpareBlockTypeConfiguration()
         {
             if (SpareBlocks.Count(s => s.SpareBlockDataType == SpareBlockDataType.Solid) != SolidRadioButtons.Length) throw new Exception("SpareBlockView, configuration error wrong number of elements in spareblock list (solid)");
-            if (SpareBlocks.Count(s => s.SpareBlockDataType == SpareBlockDataType.UnitHeight) != UBlockRadioButtons.Length) throw new Exception("SpareBlockView, configuration error wrong number of elements in spareblock list (solid)");
+            if (SpareBlocks.Count(s => s.SpareBlockDataType == SpareBlockDataType.UBlock) != UBlockRadioButtons.Length) throw new Exception("SpareBlockView, configuration error wrong number of elements in spareblock list (solid)");
         }
 
         private void SpareBlock_Load(object eventSender, EventArgs eventArgs)
@@ -134,7 +134,7 @@ namespace VelroRa.View
 
         private SpareBlockDataType GetCurrentSelectedSpareBlockType()
         {
-            if (optUBlock.Checked) return SpareBlockDataType.UnitHeight;
+            if (optUBlock.Checked) return SpareBlockDataType.UBlock;
             return SpareBlockDataType.Solid;
         }
 

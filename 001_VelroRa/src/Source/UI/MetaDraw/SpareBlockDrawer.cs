@@ -24,7 +24,7 @@ namespace VelroRa.UI.MetaDraw
             int lngAdditionalHeight;
             int lngTextLabelY = 0;
 
-            if (spareBlock.SpareBlockType.SpareBlockDataType == SpareBlockDataType.TTransomWindow)
+            if (spareBlock.SpareBlockType.SpareBlockDataType == SpareBlockDataType.UBlock)
             {
                 // get line width of line around the spareblock
                 int lngInnerTransomWindowWall = spareBlock.SpareBlockType.InnerWallSize;
@@ -84,21 +84,21 @@ namespace VelroRa.UI.MetaDraw
 
                 metaDraw.ObjSelected = true;
 
-                if (corners == CornerType.TopLeft)
+                if (corners == CornerType.TOP_LEFT_CORNER)
                 {
                 }
-                else if (corners == CornerType.TopRight)
+                else if (corners == CornerType.TOP_RIGHT_CORNER)
                 {
                     //mirror horizontal
                     metaDraw.Action(Actions.mdObjFlipHorz);
                 }
-                else if (corners == CornerType.BottomRight)
+                else if (corners == CornerType.BOTTOM_RIGHT_CORNER)
                 {
                     //mirror horizontal and vertical
                     metaDraw.Action(Actions.mdObjFlipHorz);
                     metaDraw.Action(Actions.mdObjFlipVert);
                 }
-                else if (corners == CornerType.BottomLeft)
+                else if (corners == CornerType.BOTTOM_LEFT_CORNER)
                 {
                     //mirror vertical
                     metaDraw.Action(Actions.mdObjFlipVert);
@@ -115,16 +115,16 @@ namespace VelroRa.UI.MetaDraw
                     var bottom = top2 + additionalHeight;
                     var right = left2 + additionalHeight;
 
-                    if (corners == CornerType.TopLeft)
+                    if (corners == CornerType.TOP_LEFT_CORNER)
                     {
                         metaDraw.AddThinLine(left2, bottom, right, bottom); // -
                         metaDraw.AddThinLine(right, top2, right, bottom); // |
                     }
-                    else if (corners == CornerType.TopRight)
+                    else if (corners == CornerType.TOP_RIGHT_CORNER)
                     {
                         metaDraw.AddThinLine(left2, bottom, right, bottom); // -
                     }
-                    else if (corners == CornerType.BottomLeft)
+                    else if (corners == CornerType.BOTTOM_LEFT_CORNER)
                     {
                         metaDraw.AddThinLine(right, top2, right, bottom); // |
                     }
@@ -138,16 +138,16 @@ namespace VelroRa.UI.MetaDraw
                     var bottom = top2 + strategy.Radius*10;
                     var right = left2 + strategy.Radius*10;
 
-                    if (corners == CornerType.TopLeft)
+                    if (corners == CornerType.TOP_LEFT_CORNER)
                     {
                         metaDraw.AddThinLine(left2, bottom, left2 + additionalHeight, bottom); // -
                         metaDraw.AddThinLine(right, top2, right, top2 + additionalHeight); // |
                     }
-                    else if (corners == CornerType.TopRight)
+                    else if (corners == CornerType.TOP_RIGHT_CORNER)
                     {
                         metaDraw.AddThinLine(left2 + additionalHeight, bottom, right, bottom); // -
                     }
-                    else if (corners == CornerType.BottomLeft)
+                    else if (corners == CornerType.BOTTOM_LEFT_CORNER)
                     {
                         metaDraw.AddThinLine(right, top2 + additionalHeight, right, bottom); // |
                     }
@@ -161,11 +161,11 @@ namespace VelroRa.UI.MetaDraw
                     var bottom = top2 + strategy.Radius * 10;
                     var right = left2 + strategy.Radius * 10;
 
-                    if (corners == CornerType.TopLeft)
+                    if (corners == CornerType.TOP_LEFT_CORNER)
                     {
                         metaDraw.AddThinLine(left2, bottom, left2 + additionalWidth, bottom); // -
                     }
-                    else if (corners == CornerType.TopRight)
+                    else if (corners == CornerType.TOP_RIGHT_CORNER)
                     {
                         metaDraw.AddThinLine(right - additionalWidth, bottom, right, bottom); // -
                     }
@@ -220,7 +220,7 @@ namespace VelroRa.UI.MetaDraw
 
         public static void SetColorByPosition(BTIS.MetaDraw.MetaDraw metaDraw, SpareBlock spareBlock, IColorScheme colorScheme, ObjHandle mdHandle)
         {
-            SetColorByPosition(metaDraw, spareBlock, colorScheme, metaDraw.Current, spareBlock.Window != null ? ModulePosition.Assembled : ModulePosition.Desktop);
+            SetColorByPosition(metaDraw, spareBlock, colorScheme, metaDraw.Current, spareBlock.Window != null ? ModulePosition.Normal : ModulePosition.Desktop);
         }
 
         public static void SetColorByPosition(BTIS.MetaDraw.MetaDraw metaDraw, SpareBlock spareBlock, IColorScheme colorScheme, ObjHandle mdHandle, ModulePosition position)
@@ -229,13 +229,13 @@ namespace VelroRa.UI.MetaDraw
 
             metaDraw.Current = mdHandle;
 
-            var color = position == ModulePosition.Assembled
+            var color = position == ModulePosition.Normal
                             ? colorScheme.SpareBlockColor
                             : colorScheme.SpareBlockColorOnDesktop;
 
-            if (spareBlock.SpareBlockType.SpareBlockDataType == SpareBlockDataType.TTransomWindow)
+            if (spareBlock.SpareBlockType.SpareBlockDataType == SpareBlockDataType.UBlock)
             {
-                if (spareBlock.SpareBlockType.SpareBlockDataType == SpareBlockDataType.TTransomWindow)
+                if (spareBlock.SpareBlockType.SpareBlockDataType == SpareBlockDataType.UBlock)
                 {
                     metaDraw.ObjMove(ObjMove.mdRightSide);
                 }

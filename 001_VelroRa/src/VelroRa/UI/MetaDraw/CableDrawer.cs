@@ -34,13 +34,13 @@ namespace VelroRa.UI.MetaDraw
                                x + diameter + (size - diameter) / 2, y + diameter + (size - diameter) / 2);
             metaDraw.LineWidth = 0f;
             metaDraw.LineStyle = LineStyle.Transparent;
-            metaDraw.FillColor = cable.CableModuleType.CableType != CableType.Underground_80
+            metaDraw.FillColor = cable.CableModuleType.CableType != CableType.AddBlockPlugged
                                      ? Color.FromArgb(255, 255, 255)
                                      : colorScheme.CableColor;
             metaDraw.FillStyle = FillStyle.Solid;
             metaDraw.ObjSelected = true;
 
-            if (drawMode != DrawMode.DesktopEdit && cable.CableModuleType.CableType == CableType.Underground_80)
+            if (drawMode != DrawMode.DesktopEdit && cable.CableModuleType.CableType == CableType.AddBlockPlugged)
             {
                 var halfX = x + cable.Width * 10 / 2;
                 var halfY = y + cable.Height * 10 / 2;

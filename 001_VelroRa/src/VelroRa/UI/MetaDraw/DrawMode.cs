@@ -4,6 +4,7 @@ namespace VelroRa.UI.MetaDraw
     {
         FrameOverview,
         WindowEdit,
-        Report
+        Report,
+        DesktopEdit
     }
 }

@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using VelroRa.Core.Domain;
 using VelroRa.Helper;
-using VelroRa.Material.EndPackings;
 using VelroRa.UI.Extensions;
-using VelroRa.Core.Supply;
 
 namespace VelroRa.UI.MetaDraw
 {
@@ -28,7 +26,7 @@ namespace VelroRa.UI.MetaDraw
             mdrMetaDraw.AddResourceImage(resourceKey, left, top, right, bottom);
             
           
-            if (endPacking.Frame.FrameType.EndPacking == EndPackingType.STG)
+            if (endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_1)
             {
                 mdrMetaDraw.Action(global::BTIS.MetaDraw.Actions.SendToBack);
             }
@@ -50,13 +48,13 @@ namespace VelroRa.UI.MetaDraw
             }
 
             mdrMetaDraw.set_ObjTags("Desktop", isDesktop);
-            MetaDrawUtil.SetObjectDetails(mdrMetaDraw, endPacking, endPacking.Frame.FrameType.EndPacking == EndPackingType.STG, endPacking.Frame.FrameType.EndPacking != EndPackingType.STG);
+            MetaDrawUtil.SetObjectDetails(mdrMetaDraw, endPacking, endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_1, endPacking.Frame.FrameType.EndPacking != EndPackingType.STG_1);
 
         }
 
         private static string GetResourceKey(EndPacking endPacking, bool isDesktop)
         {
-            string resourceKey = endPacking.Frame.FrameType.EndPacking == EndPackingType.STG ? "EndPacking_STG" : "EndPacking_PTG";
+            string resourceKey = endPacking.Frame.FrameType.EndPacking == EndPackingType.STG_1 ? "EndPacking_STG" : "EndPacking_PTG";
             resourceKey = isDesktop ? resourceKey + "_Desktop" : resourceKey;
             return resourceKey;
         }
@@ -68,14 +66,14 @@ namespace VelroRa.UI.MetaDraw
             //true, wenn der EP am Desktop ist
             bool atDesktop = (position == ModulePosition.Desktop || position == ModulePosition.Overlap);
 
-            if (desktop != atDesktop && endPacking.Frame.FrameType.EndPacking != EndPackingType.STG)
+            if (desktop != atDesktop && endPacking.Frame.FrameType.EndPacking != EndPackingType.STG_1)
             {
                 var left = metaDraw.ObjLeft;
                 var top = metaDraw.ObjTop;
                 var right = metaDraw.ObjRight;
                 var bottom = metaDraw.ObjBottom;
 
-                if (endPacking.Frame.FrameType.EndPacking == EndPackingType.PTG)
+                if (endPacking.Frame.FrameType.EndPacking == EndPackingType.PTG_120)
                 {
 
                     string resourceKey = GetResourceKey(endPacking, atDesktop);

@@ -1,3 +1,5 @@
+global using StatusBar = VelroRa.View.UserControls.StatusBar;
+
 namespace VelroRa.View.UserControls
 {
     using System;

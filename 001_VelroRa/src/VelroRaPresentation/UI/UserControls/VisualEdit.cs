@@ -11,7 +11,6 @@ using VelroRa.Core.View;
 using VelroRa.UI;
 using VelroRa.UI.ColorScheme;
 using VelroRa.UI.MetaDraw;
-using VelroRa.View.Forms;
 using DrawMode = VelroRa.UI.MetaDraw.DrawMode;
 
 namespace VelroRa.View.UserControls
@@ -373,7 +372,7 @@ namespace VelroRa.View.UserControls
                             SetColorByPosition(currentObject,
                                                ((IModule) currentObject).Window != null
                                                    ? ModulePosition.Normal
-                                                   : ModulePosition.OutsideWindow, mdrRam.Current);
+                                                   : ModulePosition.Desktop, mdrRam.Current);
                         }
                     }
                 }

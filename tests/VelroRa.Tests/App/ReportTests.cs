@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using VelroRa.Core.Presenter.Impl;
+using VelroRa.Core.Service.Report;
+using VelroRa.Core.Service.Report.Impl;
+using VelroRa.Core.Service.Report.Strategy;
+using VelroRa.Core.View;
+using VelroRa.Reports.Strategy;
+using Xunit;
+using static VelroRa.Tests.Core.CoreTestHelper;
+
+namespace VelroRa.Tests.App
+{
+    public class ReportTests
+    {
+        private class PrintView : IPrintView
+        {
+            public void ShowErrorMessageToUser(string message)
+            {
+            }
+
+            public void ShowView(bool isCurrentWindowEnabled, bool isCurrentFrameEnabled, bool useBlackAndWhite)
+            {
+            }
+
+            public void ShowPreview(IList<IReportData> reports)
+            {
+            }
+        }
+
+        [Fact]
+        public void ReportFilesOfTheExampleProjectHoldTheFramesArticlesAndQuantities()
+        {
+            var services = NewServices();
+            var project = OpenCopyOfExample(services);
+            services.FrameCalculationService.CalculateFrame(project.Frames[0], false);
+            var presenter = new PrintPresenter(new PrintView(), services.ReportService, services.ConfigurationService);
+            presenter.ShowView(ReportStrategyFactory.GetReportStrategy(project));
+            var reports = presenter.BuildReports(true, true, true, ReportRangeType.CurrentProject);
+            var order = reports.OfType<OrderReportData>().Single();
+            Assert.NotEmpty(order.Material);
+
+            var pdf = TempFile(".pdf");
+            var rtf = TempFile(".rtf");
+            new ReportBuilder().ExportReports(reports, ReportDestination.Pdf, pdf);
+            new ReportBuilder().ExportReports(reports, ReportDestination.Rtf, rtf);
+
+            var pdfText = File.ReadAllText(pdf);
+            var rtfText = File.ReadAllText(rtf);
+            foreach (var text in new[] { pdfText, rtfText })
+            {
+                Assert.Contains("Frame 1", text);
+                Assert.All(order.Material, m => Assert.Contains(m.ReportArticleNo, text));
+            }
+            Assert.All(order.Material, m => Assert.Contains("(" + m.ReportPieces + ") Tj", pdfText));
+        }
+    }
+}

@@ -887,18 +887,27 @@ namespace BTIS.MetaDraw
             get { return Tolerance / Math.Max(0.0001f, Math.Min(ScaleX, ScaleY)); }
         }
 
-        private bool Hit(Obj o, RectangleF area, bool contained)
+        private bool Hit(Obj o, RectangleF area, bool contained, float tol = 0)
         {
-            var b = Bounds(o);
             if (contained)
-                return area.Contains(b);
-            b.Inflate(Tol, Tol);
-            return b.IntersectsWith(area) || b.Contains(area.Location);
+                return area.Contains(Bounds(o));
+            return Leaves(o).Any(l =>
+            {
+                var b = Bounds(l);
+                b.Inflate(tol, tol);
+                return b.IntersectsWith(area) || b.Contains(area.Location);
+            });
+        }
+
+        private List<Obj> HitsAt(RectangleF area)
+        {
+            var exact = objects.Where(o => Hit(o, area, false)).ToList();
+            return exact.Count > 0 ? exact : objects.Where(o => Hit(o, area, false, Tol)).ToList();
         }
 
         public int ObjectsHitTest(int x, int y, HitTestFlags flags)
         {
-            var found = objects.Where(o => Hit(o, new RectangleF(x, y, 0, 0), false)).ToList();
+            var found = HitsAt(new RectangleF(x, y, 0, 0));
             if (found.Count > 0)
                 SetCurrent((ObjHandle)found.Last().Handle);
             return found.Count;
@@ -916,7 +925,7 @@ namespace BTIS.MetaDraw
             else
                 area = RectangleF.FromLTRB(Math.Min(area.Left, area.Right), Math.Min(area.Top, area.Bottom), Math.Max(area.Left, area.Right), Math.Max(area.Top, area.Bottom));
             bool block = (flags & InRectFlags.eBlockIfHit) != 0;
-            var found = objects.Where(o => Hit(o, area, !block)).ToList();
+            var found = block ? HitsAt(area) : objects.Where(o => Hit(o, area, true)).ToList();
             if (block && found.Count > 1)
                 found = found.Skip(found.Count - 1).ToList();
             if (found.Count == 0)
@@ -945,7 +954,7 @@ namespace BTIS.MetaDraw
 
         private Obj TopAt(PointF logical)
         {
-            return objects.LastOrDefault(o => Hit(o, new RectangleF(logical, SizeF.Empty), false));
+            return HitsAt(new RectangleF(logical, SizeF.Empty)).LastOrDefault();
         }
 
         private RectangleF ToClient(RectangleF r)

@@ -1,6 +1,5 @@
-// Stand-in for GrapeCity ActiveReports (section reports): only the members VelroRa calls. RTF export: the pages' texts as tabbed paragraphs, pictures as PNG.
+// Stand-in for GrapeCity ActiveReports (section reports): only the members VelroRa calls. RTF export: texts, pictures, lines and boxes as shapes at their places on the page.
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -13,8 +12,6 @@ namespace GrapeCity.ActiveReports.Export.Word.Section
 {
     public class RtfExport
     {
-        private const float Margin = 0.4f;
-
         public bool EnableShapes { get; set; }
 
         public void Export(SectionDocument document, string filePath)
@@ -22,24 +19,15 @@ namespace GrapeCity.ActiveReports.Export.Word.Section
             StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi\ansicpg1252\deff0{\fonttbl{\f0\fswiss Arial;}}");
             Page first = document.Pages.FirstOrDefault();
             if (first != null) rtf.AppendFormat(@"\paperw{0}\paperh{1}", Twips(first.Width), Twips(first.Height));
-            rtf.AppendFormat(@"\margl{0}\margr{0}\margt{0}\margb{0}" + "\n", Twips(Margin));
+            rtf.Append(@"\margl0\margr0\margt0\margb0" + "\n");
             for (int p = 0; p < document.Pages.Count; p++)
             {
-                if (p > 0) rtf.Append(@"\page" + "\n");
-                float done = Margin;
-                List<PageItem> items = document.Pages[p].Items.Where(i => i.Kind == PageItemKind.Text || i.Kind == PageItemKind.Image).OrderBy(i => i.Y).ThenBy(i => i.X).ToList();
-                while (items.Count > 0)
+                rtf.Append(@"\pard\plain ");
+                foreach (PageItem item in document.Pages[p].Items.Where(i => EnableShapes || i.Kind == PageItemKind.Text || i.Kind == PageItemKind.Image))
                 {
-                    float top = items[0].Y;
-                    List<PageItem> row = items[0].Kind == PageItemKind.Image ? items.Take(1).ToList() : items.TakeWhile(i => i.Kind == PageItemKind.Text && i.Y < top + 0.06f).ToList();
-                    items.RemoveRange(0, row.Count);
-                    rtf.AppendFormat(@"\pard\plain\sb{0}\sa0", Twips(Math.Max(0, top - done)));
-                    float bottom = top + row.Max(i => i.Kind == PageItemKind.Image ? i.Height : i.Lines.Length * TextMetrics.LineHeight(i.Font));
-                    if (row[0].Kind == PageItemKind.Image) AppendPicture(rtf, row[0]);
-                    else AppendTexts(rtf, row);
-                    rtf.Append(@"\par" + "\n");
-                    done = bottom;
+                    AppendShape(rtf, item);
                 }
+                rtf.Append(p < document.Pages.Count - 1 ? @"\page" : "").Append(@"\par" + "\n");
             }
             rtf.Append("}");
             File.WriteAllText(filePath, rtf.ToString(), Encoding.ASCII);
@@ -50,28 +38,29 @@ namespace GrapeCity.ActiveReports.Export.Word.Section
             return (int)Math.Round(inches * 1440);
         }
 
-        private static void AppendTexts(StringBuilder rtf, List<PageItem> row)
+        private static void AppendShape(StringBuilder rtf, PageItem item)
         {
-            var stops = row.Select(i => new { Item = i, At = i.Alignment == StringAlignment.Far ? i.X + i.Width : i.Alignment == StringAlignment.Center ? i.X + i.Width / 2 : i.X }).OrderBy(s => s.At).ToList();
-            StringBuilder text = new StringBuilder();
-            int last = 0;
-            foreach (var stop in stops)
+            float left = Math.Min(item.X, item.X + item.Width), right = Math.Max(item.X, item.X + item.Width);
+            rtf.AppendFormat(@"{{\shp{{\*\shpinst\shpleft{0}\shptop{1}\shpright{2}\shpbottom{3}\shpfhdr0\shpbxpage\shpbypage\shpwr3\shpz0", Twips(left), Twips(item.Top), Twips(right), Twips(item.Bottom));
+            if (item.Kind == PageItemKind.Image)
             {
-                int at = Twips(stop.At - Margin);
-                if (at > last + 20 || (stop.Item.Alignment != StringAlignment.Near && at > last))
-                {
-                    rtf.Append(stop.Item.Alignment == StringAlignment.Far ? @"\tqr" : stop.Item.Alignment == StringAlignment.Center ? @"\tqc" : "").Append(@"\tx" + at);
-                    text.Append(@"\tab");
-                    last = at;
-                }
-                else if (text.Length > 0)
-                {
-                    text.Append(' ');
-                }
-                text.AppendFormat(@"{{\fs{0}{1}{2} ", (int)Math.Round(stop.Item.Font.SizeInPoints * 2), stop.Item.Font.Bold ? @"\b" : "", stop.Item.Font.Italic ? @"\i" : "");
-                text.Append(Escape(stop.Item.Text)).Append('}');
+                AppendPicture(rtf, item);
             }
-            rtf.Append(' ').Append(text);
+            else if (item.Kind == PageItemKind.Text)
+            {
+                rtf.Append(@"{\sp{\sn shapeType}{\sv 202}}{\sp{\sn fFilled}{\sv 0}}{\sp{\sn fLine}{\sv 0}}{\sp{\sn dxTextLeft}{\sv 0}}{\sp{\sn dyTextTop}{\sv 0}}{\sp{\sn dxTextRight}{\sv 0}}{\sp{\sn dyTextBottom}{\sv 0}}{\shptxt\pard\plain");
+                rtf.Append(item.Alignment == StringAlignment.Far ? @"\qr" : item.Alignment == StringAlignment.Center ? @"\qc" : "");
+                rtf.AppendFormat(@"\sl{0}\slmult0 {{\fs{1}{2}{3} ", -Twips(TextMetrics.LineHeight(item.Font)), (int)Math.Round(item.Font.SizeInPoints * 2), item.Font.Bold ? @"\b" : "", item.Font.Italic ? @"\i" : "");
+                rtf.Append(Escape(item.Text)).Append(@"}\par}");
+            }
+            else
+            {
+                int type = item.Kind == PageItemKind.Line ? 20 : item.Radius > 0 ? 2 : 1;
+                rtf.AppendFormat(@"{{\sp{{\sn shapeType}}{{\sv {0}}}}}{{\sp{{\sn fFilled}}{{\sv 0}}}}{{\sp{{\sn lineWidth}}{{\sv {1}}}}}", type, (int)(Math.Max(0.25f, item.LineWeight) * 12700));
+                if (type == 2) rtf.AppendFormat(@"{{\sp{{\sn adjustValue}}{{\sv {0}}}}}", (int)(21600 * Math.Min(0.5f, item.Radius / Math.Min(right - left, item.Bottom - item.Top))));
+                if (type == 20 && item.Width * item.Height < 0) rtf.Append(@"{\sp{\sn fFlipV}{\sv 1}}");
+            }
+            rtf.Append("}}\n");
         }
 
         private static string Escape(string text)
@@ -96,13 +85,13 @@ namespace GrapeCity.ActiveReports.Export.Word.Section
                 using (Bitmap bitmap = new Bitmap(item.Image)) bitmap.Save(stream, ImageFormat.Png);
                 png = stream.ToArray();
             }
-            rtf.AppendFormat(@"\li{0} {{\pict\pngblip\picw{1}\pich{2}\picwgoal{3}\pichgoal{4}" + "\n", Twips(Math.Max(0, item.X - Margin)), item.Image.Width, item.Image.Height, Twips(item.Width), Twips(item.Height));
+            rtf.AppendFormat(@"{{\sp{{\sn shapeType}}{{\sv 75}}}}{{\sp{{\sn fLine}}{{\sv 0}}}}{{\sp{{\sn pib}}{{\sv {{\pict\pngblip\picw{0}\pich{1}\picwgoal{2}\pichgoal{3}" + "\n", item.Image.Width, item.Image.Height, Twips(item.Width), Twips(item.Height));
             for (int i = 0; i < png.Length; i++)
             {
                 rtf.Append(png[i].ToString("x2"));
                 if (i % 64 == 63) rtf.Append('\n');
             }
-            rtf.Append('}');
+            rtf.Append("}}}");
         }
     }
 }

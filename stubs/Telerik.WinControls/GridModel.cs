@@ -121,7 +121,7 @@ namespace Telerik.WinControls.UI
 
         internal object ValueOf(string text, IEnumerable<ListItem> preferred)
         {
-            var item = (preferred ?? Items).Concat(Items).FirstOrDefault(i => i.Text == text);
+            var item = (preferred ?? Items).Concat(Items).FirstOrDefault(i => string.Equals(i.Text, text, StringComparison.OrdinalIgnoreCase));
             return item != null ? item.Value : text;
         }
     }

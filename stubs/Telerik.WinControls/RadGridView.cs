@@ -42,9 +42,8 @@ namespace Telerik.WinControls.UI
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            var grid = (RadGridView)Parent;
-            if (IsCurrentCellInEditMode || !grid.ProcessKey(keyData)) return base.ProcessCmdKey(ref msg, keyData);
-            return true;
+            if (base.ProcessCmdKey(ref msg, keyData)) return true;
+            return !IsCurrentCellInEditMode && ((RadGridView)Parent).ProcessKey(keyData);
         }
 
         protected override bool ProcessDialogKey(Keys keyData)
@@ -219,7 +218,16 @@ namespace Telerik.WinControls.UI
                 var values = lines[i].Split('\t');
                 for (int j = 0; j < values.Length && first + j < columns.Count; j++)
                 {
-                    if (!columns[first + j].ReadOnly) WriteCell(target, columns[first + j], values[j], false);
+                    try
+                    {
+                        if (!columns[first + j].ReadOnly) WriteCell(target, columns[first + j], values[j], false);
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
+                    catch (FormatException)
+                    {
+                    }
                 }
             }
         }

@@ -126,6 +126,44 @@ namespace VelroRa.Tests.App
         }
 
         [Fact]
+        public void SpareBlockFormShowsTheGivenNumberOfBlocksEachTime()
+        {
+            var types = services.SpareBlockService.GetValidSpareBlockTypesForInsertion();
+            var options = new SpareBlockOptions { NumberOfBlocks = 1, SelectedSpareBlock = types.Single(t => t.Key == "40/0") };
+            var shown = new List<string>();
+            using (var form = new VelroRa.View.SpareBlockForm())
+            {
+                form.VisibleChanged += (s, e) =>
+                {
+                    if (form.Visible)
+                    {
+                        shown.Add(form.txtNumberOfBlocks.Text);
+                        form.txtNumberOfBlocks.Text = "5";
+                        form.BeginInvoke((Action)form.Close);
+                    }
+                };
+                form.ShowView(options, types, true);
+                form.ShowView(options, types, false);
+            }
+
+            Assert.Equal(new[] { "1", "1" }, shown);
+        }
+
+        [Fact]
+        public void AnEditedSpareBlockIsRedrawnWithoutItsOldLabel()
+        {
+            var block = services.SpareBlockService.CreateSpareBlockFromType(services.SpareBlockService.GetTypeByKey("40/0"));
+            var metaDraw = new BTIS.MetaDraw.MetaDraw();
+            VelroRa.UI.MetaDraw.SpareBlockDrawer.DrawSpareBlock(metaDraw, block, VelroRa.UI.ColorScheme.ColorSchemeFactory.GetDefaultColorScheme(),
+                0, 0, true, VelroRa.UI.MetaDraw.DrawMode.WindowEdit);
+            Assert.True(metaDraw.get_ObjCount(BTIS.MetaDraw.ObjHandle.mdClientObjects) > 1);
+
+            VelroRa.UI.MetaDraw.MetaDrawUtil.RemoveMetaDrawObject(metaDraw, block);
+
+            Assert.Equal(0, metaDraw.get_ObjCount(BTIS.MetaDraw.ObjHandle.mdClientObjects));
+        }
+
+        [Fact]
         public void EndPackingsAreInsertedWithTheChosenNumber()
         {
             var frame = OpenExample();

@@ -9,6 +9,7 @@ namespace VelroRa.Reports
         private PackingInstructionReportData reportData;
 
         private ActiveSubReportWindowMaterial subReport;
+        private ActiveSubReportWindowInstructions instructions;
 
         public ActiveReportPackingInstructions()
         {
@@ -16,6 +17,8 @@ namespace VelroRa.Reports
 
             subReport = new ActiveSubReportWindowMaterial();
             this.srptMaterial.Report = subReport;
+            instructions = new ActiveSubReportWindowInstructions();
+            this.srptInstructions.Report = instructions;
         }
 
         public PackingInstructionReportData ReportData
@@ -35,7 +38,13 @@ namespace VelroRa.Reports
 
         private void detail_Format(object sender, EventArgs e)
         {
-            this.subReport.ReportData = reportData.Windows[detailCounter];
+            var window = reportData.Windows[detailCounter];
+            this.subReport.ReportData = window;
+            this.instructions.ReportData = window;
+            this.srptMaterial.Height = 0.4916667F + window.Material.Count * 0.2083334F;
+            this.srptInstructions.Top = this.srptMaterial.Top + this.srptMaterial.Height + 0.1F;
+            this.srptInstructions.Height = this.instructions.ContentHeight;
+            this.linSeparator.Top = Math.Max(this.picture1.Top + this.picture1.Height, this.srptInstructions.Top + this.srptInstructions.Height) + 0.1F;
             detailCounter++;
         }
 
@@ -68,6 +77,7 @@ namespace VelroRa.Reports
         private GrapeCity.ActiveReports.SectionReportModel.Label lblComment = null;
         private GrapeCity.ActiveReports.SectionReportModel.Picture picture1 = null;
         private GrapeCity.ActiveReports.SectionReportModel.SubReport srptMaterial = null;
+        private GrapeCity.ActiveReports.SectionReportModel.SubReport srptInstructions = null;
         private GrapeCity.ActiveReports.SectionReportModel.Line linSeparator = null;
         private GrapeCity.ActiveReports.SectionReportModel.PageFooter pageFooter = null;
         private GrapeCity.ActiveReports.SectionReportModel.Label label7 = null;
@@ -92,6 +102,7 @@ namespace VelroRa.Reports
             this.lblComment = new GrapeCity.ActiveReports.SectionReportModel.Label();
             this.picture1 = new GrapeCity.ActiveReports.SectionReportModel.Picture();
             this.srptMaterial = new GrapeCity.ActiveReports.SectionReportModel.SubReport();
+            this.srptInstructions = new GrapeCity.ActiveReports.SectionReportModel.SubReport();
             this.linSeparator = new GrapeCity.ActiveReports.SectionReportModel.Line();
             this.pageFooter = new GrapeCity.ActiveReports.SectionReportModel.PageFooter();
             this.label7 = new GrapeCity.ActiveReports.SectionReportModel.Label();
@@ -201,6 +212,7 @@ namespace VelroRa.Reports
             this.lblComment,
             this.picture1,
             this.srptMaterial,
+            this.srptInstructions,
             this.linSeparator});
             this.detail.Height = 4.6F;
             this.detail.KeepTogether = true;
@@ -304,6 +316,14 @@ namespace VelroRa.Reports
             this.srptMaterial.Name = "srptMaterial";
             this.srptMaterial.Top = 0.75F;
             this.srptMaterial.Width = 3.35F;
+            // 
+            // srptInstructions
+            // 
+            this.srptInstructions.Height = 0.2F;
+            this.srptInstructions.Left = 4.45F;
+            this.srptInstructions.Name = "srptInstructions";
+            this.srptInstructions.Top = 1.05F;
+            this.srptInstructions.Width = 3.35F;
             // 
             // linSeparator
             // 

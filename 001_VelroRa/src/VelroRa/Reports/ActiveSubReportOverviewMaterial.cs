@@ -101,7 +101,7 @@ namespace VelroRa.Reports
             this.Label6.Name = "Label6";
             this.Label6.Style = "font-weight: bold";
             this.Label6.Text = "Item";
-            this.Label6.Top = 0.2951389F;
+            this.Label6.Top = 0.27F;
             this.Label6.Width = 4.5F;
             // 
             // Label8
@@ -112,18 +112,18 @@ namespace VelroRa.Reports
             this.Label8.Name = "Label8";
             this.Label8.Style = "font-weight: bold";
             this.Label8.Text = "Article Num";
-            this.Label8.Top = 0.2951389F;
+            this.Label8.Top = 0.27F;
             this.Label8.Width = 1.6F;
             // 
             // Label9
             // 
             this.Label9.Height = 0.1965278F;
             this.Label9.HyperLink = null;
-            this.Label9.Left = 6.5F;
+            this.Label9.Left = 6.4F;
             this.Label9.Name = "Label9";
             this.Label9.Style = "font-weight: bold; text-align: right";
             this.Label9.Text = "Pcs";
-            this.Label9.Top = 0.2951389F;
+            this.Label9.Top = 0.27F;
             this.Label9.Width = 0.8F;
             // 
             // Line1
@@ -133,9 +133,9 @@ namespace VelroRa.Reports
             this.Line1.LineWeight = 1F;
             this.Line1.Name = "Line1";
             this.Line1.Top = 0.2F;
-            this.Line1.Width = 7.3F;
+            this.Line1.Width = 7.2F;
             this.Line1.X1 = 0F;
-            this.Line1.X2 = 7.3F;
+            this.Line1.X2 = 7.2F;
             this.Line1.Y1 = 0.2F;
             this.Line1.Y2 = 0.2F;
             // 
@@ -145,12 +145,12 @@ namespace VelroRa.Reports
             this.Line2.Left = 0F;
             this.Line2.LineWeight = 1F;
             this.Line2.Name = "Line2";
-            this.Line2.Top = 0.4916667F;
-            this.Line2.Width = 7.3F;
+            this.Line2.Top = 0.47F;
+            this.Line2.Width = 7.2F;
             this.Line2.X1 = 0F;
-            this.Line2.X2 = 7.3F;
-            this.Line2.Y1 = 0.4916667F;
-            this.Line2.Y2 = 0.4916667F;
+            this.Line2.X2 = 7.2F;
+            this.Line2.Y1 = 0.47F;
+            this.Line2.Y2 = 0.47F;
             // 
             // detail
             // 
@@ -192,7 +192,7 @@ namespace VelroRa.Reports
             this.lblPcs.DataField = "ReportPieces";
             this.lblPcs.Height = 0.1965278F;
             this.lblPcs.HyperLink = null;
-            this.lblPcs.Left = 6.5F;
+            this.lblPcs.Left = 6.4F;
             this.lblPcs.Name = "lblPcs";
             this.lblPcs.Style = "text-align: right";
             this.lblPcs.Text = "1";
@@ -214,7 +214,7 @@ namespace VelroRa.Reports
             this.MasterReport = false;
             this.PageSettings.PaperHeight = 11F;
             this.PageSettings.PaperWidth = 8.5F;
-            this.PrintWidth = 7.34375F;
+            this.PrintWidth = 7.2F;
             this.Sections.Add(this.pageHeader);
             this.Sections.Add(this.groupHeader1);
             this.Sections.Add(this.detail);

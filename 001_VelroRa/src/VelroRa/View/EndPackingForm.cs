@@ -16,6 +16,7 @@ namespace VelroRa.View
         public void ShowView()
         {
             numNumberOfEndPackings.Value = 1;
+            ActiveControl = numNumberOfEndPackings;
             ShowDialog();
         }
 

@@ -62,6 +62,7 @@ namespace VelroRa.View
             frameList.CommandIssued += OnCommandWithModel;
             frameList.lvwFrames.BeforeLabelEdit += (s, e) => DetachShortCutCommands();
             frameList.lvwFrames.AfterLabelEdit += (s, e) => AttachShortCutCommands();
+            frameList.lvwFrames.SelectedIndexChanged += (s, e) => OnFrameListSelectionChanged();
             visualEdit.WindowSelected += OnWindowSelected;
             visualEdit.CommandIssued += OnCommandWithModel;
             visualEdit.ModelSelected += OnVisualModelSelected;
@@ -514,8 +515,9 @@ namespace VelroRa.View
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (keyData == Keys.Delete && shortcutsAttached && State != ApplicationState.CableList && !(FocusedControl is TextBoxBase)
-                && commandItems[Command.Delete][0].Enabled)
+            var grid = FocusedControl.Parent as Telerik.WinControls.UI.RadGridView;
+            if (keyData == Keys.Delete && shortcutsAttached && (State == ApplicationState.CableList ? grid != null && !grid.IsInEditMode
+                : !(FocusedControl is TextBoxBase) && commandItems[Command.Delete][0].Enabled))
             {
                 RaiseCommand(Command.Delete);
                 return true;
@@ -745,12 +747,22 @@ namespace VelroRa.View
             navigationTree.SelectModel(window);
         }
 
+        private void OnFrameListSelectionChanged()
+        {
+            if (State == ApplicationState.FrameList)
+            {
+                selectedModel = frameList.CurrentSelected ?? Presenter.CurrentProject;
+                SetMenuState(selectedModel);
+            }
+        }
+
         private void OnFrameRenamed(Frame frame, string newName)
         {
             Presenter.RenameFrame(frame, newName);
             navigationTree.UpdateFrameName(frame);
             cableTree.UpdateFrameName(frame);
             frameList.UpdateFrameName(frame);
+            statusBar.UpdateFrameStatusInformation(Presenter.CurrentProject, Presenter.ActiveFrame, Presenter.ActiveWindow);
         }
 
         private void OnMoveModel(IModule model, int left, int top, int right, int bottom)
@@ -769,6 +781,7 @@ namespace VelroRa.View
         {
             cableListChanged = true;
             cableTree.CreateModel(model);
+            cableTree.SelectNodeInTree((IDomainObject)cableList.CurrentFrame ?? Presenter.CurrentProject);
         }
 
         private void OnActivityCreated(Activity activity)
@@ -850,7 +863,9 @@ namespace VelroRa.View
                     {
                         visualEdit.CreateModel(model);
                     }
+                    selectedModel = model;
                     SetMenuState(SelectedModel);
+                    statusBar.UpdateFrameStatusInformation(Presenter.CurrentProject, Presenter.ActiveFrame, Presenter.ActiveWindow);
                     break;
             }
         }
@@ -1038,6 +1053,7 @@ namespace VelroRa.View
                         Presenter.InsertCables();
                         cableListChanged = false;
                         SetState(ApplicationState.CableList);
+                        cableTree.SelectNodeInTree(Presenter.CurrentProject);
                         cableList.SelectModel(Presenter.CurrentProject);
                     }
                     break;

@@ -58,6 +58,7 @@ namespace VelroRa.View
                 txtNumberOfBlocks.BackColor = SystemColors.Control;
                 txtNumberOfBlocks.Enabled = false;
             }
+            txtNumberOfBlocks.Text = value.NumberOfBlocks.ToString();
             SpareBlocks = spareBlocks;
             ValidateSpareBlockTypeConfiguration();
 

@@ -62,7 +62,12 @@ namespace VelroRa.UI.MetaDraw
             ObjHandle handle = FindMetaDrawObject(metaDraw, model, false);
             if (handle > ObjHandle.mdErrBase)
             {
+                var textHandle = FindMetaDrawTextObject(metaDraw);
                 metaDraw.RemoveObject(handle);
+                if (textHandle > ObjHandle.mdErrBase)
+                {
+                    metaDraw.RemoveObject(textHandle);
+                }
             }
         }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using BTIS.MetaDraw;
@@ -25,8 +27,13 @@ namespace VelroRa.UI.MetaDraw
             if (frame.FrameSpecification.IsRound)
             {
                 var ring = frame.FrameType.RoundFrameOffset * 10;
-                AddFilled(metaDraw, ObjectTypes.Ellipse, left + Wall - ring, top + Wall - ring, right - Wall + ring, bottom - Wall + ring, colorScheme.RoundFrameColor);
-                AddFilled(metaDraw, ObjectTypes.Rectangle, left, top, right, bottom, Color.White);
+                var circle = Enumerable.Range(0, 120).Select(i => i * Math.PI / 60)
+                    .Select(a => new PointF((left + right) / 2f + (float)Math.Cos(a) * ((right - left) / 2f - Wall + ring),
+                                            (top + bottom) / 2f + (float)Math.Sin(a) * ((bottom - top) / 2f - Wall + ring))).ToList();
+                AddRingPart(metaDraw, Clip(circle, p => p.Y - top), colorScheme.RoundFrameColor);
+                AddRingPart(metaDraw, Clip(circle, p => bottom - p.Y), colorScheme.RoundFrameColor);
+                AddRingPart(metaDraw, Clip(Clip(Clip(circle, p => p.X - left), p => top - p.Y), p => p.Y - bottom), colorScheme.RoundFrameColor);
+                AddRingPart(metaDraw, Clip(Clip(Clip(circle, p => right - p.X), p => top - p.Y), p => p.Y - bottom), colorScheme.RoundFrameColor);
             }
             AddFilled(metaDraw, ObjectTypes.Rectangle, left, top, right, top + Wall, colorScheme.FrameColor);
             AddFilled(metaDraw, ObjectTypes.Rectangle, left, bottom - Wall, right, bottom, colorScheme.FrameColor);
@@ -77,6 +84,30 @@ namespace VelroRa.UI.MetaDraw
         private static int Offset(IModule module, int windowOffset)
         {
             return module.Window != null ? windowOffset : 0;
+        }
+
+        private static List<PointF> Clip(List<PointF> polygon, Func<PointF, float> outside)
+        {
+            var result = new List<PointF>();
+            for (var i = 0; i < polygon.Count; i++)
+            {
+                PointF a = polygon[i], b = polygon[(i + 1) % polygon.Count];
+                float sa = outside(a), sb = outside(b);
+                if (sa <= 0)
+                    result.Add(a);
+                if (sa * sb < 0)
+                    result.Add(new PointF(a.X + (b.X - a.X) * sa / (sa - sb), a.Y + (b.Y - a.Y) * sa / (sa - sb)));
+            }
+            return result;
+        }
+
+        private static void AddRingPart(global::BTIS.MetaDraw.MetaDraw metaDraw, List<PointF> polygon, Color color)
+        {
+            if (polygon.Count < 3)
+                return;
+            var points = polygon.Select(Point.Round).ToArray();
+            AddFilled(metaDraw, ObjectTypes.mdPoly, points.Min(p => p.X), points.Min(p => p.Y), points.Max(p => p.X), points.Max(p => p.Y), color);
+            metaDraw.ObjSetParams(0, points.Length, points);
         }
 
         private static void AddFilled(global::BTIS.MetaDraw.MetaDraw metaDraw, ObjectTypes type, int left, int top, int right, int bottom, Color color)

@@ -640,7 +640,7 @@ namespace VelroRa.View.UserControls
             else // Window
             {
                 int roundOffset = spareBlock.Frame.FrameSpecification.IsRound
-                                      ? spareBlock.Frame.FrameType.RoundFrameOffset*10
+                                      ? Core.Helper.RoundFrameHelper.GetWindowOffset(spareBlock.Frame.FrameType)*10
                                       : 0;
                 return SpareBlockDrawer.DrawSpareBlock(mdrRam, spareBlock, ColorSchemeFactory.GetDefaultColorScheme(),
                                                 400 - AppContext.CurrentActiveWindow.Left + roundOffset,
@@ -659,7 +659,7 @@ namespace VelroRa.View.UserControls
             else // Window
             {
                 int roundOffset = cable.Frame.FrameSpecification.IsRound
-                                      ? cable.Frame.FrameType.RoundFrameOffset*10
+                                      ? Core.Helper.RoundFrameHelper.GetWindowOffset(cable.Frame.FrameType)*10
                                       : 0;
                 return CableDrawer.DrawCable(cable, mdrRam, ColorSchemeFactory.GetDefaultColorScheme(),
                                       400 - cable.Window.Left + roundOffset,

@@ -701,7 +701,7 @@ namespace VelroRa.Core.Presenter.Impl
             {
                 var module = (ModuleBase)model;
                 var frame = module.Frame;
-                var round = frame.FrameSpecification.IsRound ? frame.FrameType.RoundFrameOffset * 10 : 0;
+                var round = frame.FrameSpecification.IsRound ? RoundFrameHelper.GetWindowOffset(frame.FrameType) * 10 : 0;
                 var offsetX = round;
                 var offsetY = round;
                 if (ActiveWindow != null)

@@ -88,7 +88,14 @@ namespace VelroRa.Core.Presenter.Impl
 
         public void OpenFile(string filename)
         {
-            Process.Start(filename);
+            try
+            {
+                Process.Start(filename);
+            }
+            catch (System.Exception e)
+            {
+                View.ShowErrorMessageToUser("The file could not be opened: " + e.Message);
+            }
         }
 
         public void Close(bool useBlackAndWhite)

@@ -104,6 +104,7 @@ namespace VelroRa.View.UserControls.Cables
             // 
             // cboModuleSize
             // 
+            this.cboModuleSize.DisplayMember = "DisplayName";
             this.cboModuleSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboModuleSize.Location = new System.Drawing.Point(115, 120);
             this.cboModuleSize.Name = "cboModuleSize";

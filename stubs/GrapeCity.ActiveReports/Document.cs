@@ -13,14 +13,14 @@ namespace GrapeCity.ActiveReports.Document
 {
     public class SectionDocument : IDisposable
     {
-        public SectionDocument()
+        internal SectionDocument()
         {
             Pages = new PagesCollection();
         }
 
         public PagesCollection Pages { get; private set; }
 
-        public PrintDocument CreatePrintDocument()
+        private PrintDocument CreatePrintDocument()
         {
             PrintDocument printDocument = new PrintDocument();
             int index = 0;
@@ -69,7 +69,7 @@ namespace GrapeCity.ActiveReports.Document
 
 namespace GrapeCity.ActiveReports.Document.Section
 {
-    public enum PageItemKind
+    internal enum PageItemKind
     {
         Text,
         Line,
@@ -77,7 +77,7 @@ namespace GrapeCity.ActiveReports.Document.Section
         Image
     }
 
-    public class PageItem
+    internal class PageItem
     {
         public PageItemKind Kind { get; set; }
         public float X { get; set; }
@@ -117,7 +117,7 @@ namespace GrapeCity.ActiveReports.Document.Section
 
     public class Page
     {
-        public Page(float width, float height)
+        internal Page(float width, float height)
         {
             Width = width;
             Height = height;
@@ -126,9 +126,9 @@ namespace GrapeCity.ActiveReports.Document.Section
         }
 
         public float Width { get; private set; }
-        public float Height { get; private set; }
+        internal float Height { get; private set; }
         public Font Font { get; set; }
-        public List<PageItem> Items { get; private set; }
+        internal List<PageItem> Items { get; private set; }
 
         public SizeF MeasureParagraphHeight(string text, float width, Font font, StringFormat format)
         {
@@ -143,7 +143,7 @@ namespace GrapeCity.ActiveReports.Document.Section
             Items.Add(new PageItem { Kind = PageItemKind.Text, X = x, Y = y, Width = width, Height = height, Font = Font, Text = string.Join("\n", lines.Take(fit)) });
         }
 
-        public void Paint(Graphics g, float originX, float originY, float scale)
+        internal void Paint(Graphics g, float originX, float originY, float scale)
         {
             GraphicsState state = g.Save();
             g.SmoothingMode = SmoothingMode.AntiAlias;

@@ -14,18 +14,12 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 {
     public enum SizeModes
     {
-        Clip,
-        Stretch,
         Zoom
     }
 
     public enum PictureAlignment
     {
-        TopLeft,
-        TopRight,
-        Center,
-        BottomLeft,
-        BottomRight
+        TopLeft
     }
 
     internal class Band
@@ -33,30 +27,21 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         public Band()
         {
             Items = new List<PageItem>();
-            Breaks = new List<float>();
         }
 
         public List<PageItem> Items { get; private set; }
-        public List<float> Breaks { get; private set; }
         public float Height { get; set; }
         public bool KeepTogether { get; set; }
     }
 
     public abstract class ARControl : ISupportInitialize
     {
-        protected ARControl()
-        {
-            Visible = true;
-        }
-
         public string Name { get; set; }
         public virtual float Left { get; set; }
         public virtual float Top { get; set; }
         public virtual float Width { get; set; }
         public virtual float Height { get; set; }
-        public bool Visible { get; set; }
         public string DataField { get; set; }
-        public object Tag { get; set; }
 
         public PointF Location
         {
@@ -101,14 +86,8 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
         public string Text { get; set; }
         public string Style { get; set; }
-        public string ClassName { get; set; }
         public string HyperLink { get; set; }
         public bool MultiLine { get; set; }
-
-        internal virtual bool Grows
-        {
-            get { return false; }
-        }
 
         internal override void Bind(object value)
         {
@@ -117,39 +96,14 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
         internal override float Layout(SectionReport report, float x, float y, Band band)
         {
-            TextStyle style = report.StyleSheet.Resolve(ClassName, Style);
-            float lineHeight = TextMetrics.LineHeight(style.Font);
+            TextStyle style = report.StyleSheet.Resolve(Style);
             List<string> lines = TextMetrics.Wrap(Text, style.Font, Width, MultiLine);
-            float height = Grows ? Math.Max(Height, lines.Count * lineHeight) : Height;
-            int fit = Math.Max(1, (int)(height / lineHeight + 0.01f));
+            int fit = Math.Max(1, (int)(Height / TextMetrics.LineHeight(style.Font) + 0.01f));
             if (!string.IsNullOrEmpty(Text))
             {
-                band.Items.Add(new PageItem { Kind = PageItemKind.Text, X = x, Y = y, Width = Width, Height = height, Font = style.Font, Alignment = style.Align, Text = string.Join("\n", lines.Take(fit)) });
+                band.Items.Add(new PageItem { Kind = PageItemKind.Text, X = x, Y = y, Width = Width, Height = Height, Font = style.Font, Alignment = style.Align, Text = string.Join("\n", lines.Take(fit)) });
             }
-            return height;
-        }
-    }
-
-    public class TextBox : Label
-    {
-        public TextBox()
-        {
-            CanGrow = true;
-        }
-
-        public bool CanGrow { get; set; }
-        public string OutputFormat { get; set; }
-
-        internal override bool Grows
-        {
-            get { return CanGrow; }
-        }
-
-        internal override void Bind(object value)
-        {
-            IFormattable formattable = value as IFormattable;
-            if (formattable != null && !string.IsNullOrEmpty(OutputFormat)) Text = formattable.ToString(OutputFormat, CultureInfo.CurrentCulture);
-            else base.Bind(value);
+            return Height;
         }
     }
 
@@ -217,18 +171,12 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
     public class Shape : ARControl
     {
-        public Shape()
-        {
-            LineWeight = 1f;
-        }
-
         public CornersRadius RoundingRadius { get; set; }
-        public float LineWeight { get; set; }
 
         internal override float Layout(SectionReport report, float x, float y, Band band)
         {
             float percent = RoundingRadius == null ? 0 : RoundingRadius.TopLeft ?? RoundingRadius.Default;
-            band.Items.Add(new PageItem { Kind = PageItemKind.Rectangle, X = x, Y = y, Width = Width, Height = Height, LineWeight = LineWeight, Radius = Math.Min(Width, Height) * Math.Min(50f, percent) / 100f });
+            band.Items.Add(new PageItem { Kind = PageItemKind.Rectangle, X = x, Y = y, Width = Width, Height = Height, LineWeight = 1f, Radius = Math.Min(Width, Height) * Math.Min(50f, percent) / 100f });
             return Height;
         }
     }
@@ -237,13 +185,7 @@ namespace GrapeCity.ActiveReports.SectionReportModel
     {
         private Stream imageData;
 
-        public Picture()
-        {
-            LineWeight = 1f;
-            PictureAlignment = PictureAlignment.Center;
-        }
-
-        public Image Image { get; set; }
+        internal Image Image { get; set; }
         public SizeModes SizeMode { get; set; }
         public PictureAlignment PictureAlignment { get; set; }
         public float LineWeight { get; set; }
@@ -277,21 +219,8 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         internal override float Layout(SectionReport report, float x, float y, Band band)
         {
             if (Image == null) return Height;
-            float w = Image.Width / Math.Max(1f, Image.HorizontalResolution), h = Image.Height / Math.Max(1f, Image.VerticalResolution);
-            if (SizeMode == SizeModes.Stretch)
-            {
-                w = Width;
-                h = Height;
-            }
-            else if (SizeMode == SizeModes.Zoom || w > Width || h > Height)
-            {
-                float scale = Math.Min(Width / w, Height / h);
-                w *= scale;
-                h *= scale;
-            }
-            float fx = PictureAlignment == PictureAlignment.Center ? 0.5f : PictureAlignment == PictureAlignment.TopRight || PictureAlignment == PictureAlignment.BottomRight ? 1f : 0f;
-            float fy = PictureAlignment == PictureAlignment.Center ? 0.5f : PictureAlignment == PictureAlignment.BottomLeft || PictureAlignment == PictureAlignment.BottomRight ? 1f : 0f;
-            band.Items.Add(new PageItem { Kind = PageItemKind.Image, X = x + (Width - w) * fx, Y = y + (Height - h) * fy, Width = w, Height = h, Image = Image });
+            float scale = Math.Min(Width / Image.Width, Height / Image.Height);
+            band.Items.Add(new PageItem { Kind = PageItemKind.Image, X = x, Y = y, Width = Image.Width * scale, Height = Image.Height * scale, Image = Image });
             return Height;
         }
     }
@@ -307,34 +236,15 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         }
     }
 
-    public class PageBreak : ARControl
-    {
-        public PageBreak()
-        {
-            Enabled = true;
-        }
-
-        public bool Enabled { get; set; }
-
-        internal override float Layout(SectionReport report, float x, float y, Band band)
-        {
-            if (Enabled) band.Breaks.Add(y);
-            return 0;
-        }
-    }
-
     public abstract class Section
     {
         protected Section()
         {
             Controls = new ControlCollection();
-            Visible = true;
         }
 
         public string Name { get; set; }
         public float Height { get; set; }
-        public bool Visible { get; set; }
-        public bool KeepTogether { get; set; }
         public ControlCollection Controls { get; private set; }
 
         public event EventHandler Format;
@@ -350,10 +260,10 @@ namespace GrapeCity.ActiveReports.SectionReportModel
                 }
             }
             if (Format != null) Format(this, EventArgs.Empty);
-            if (!Visible) return null;
-            Band band = new Band { Height = Height, KeepTogether = KeepTogether };
+            Detail detail = this as Detail;
+            Band band = new Band { Height = Height, KeepTogether = detail != null && detail.KeepTogether };
             List<KeyValuePair<float, float>> grown = new List<KeyValuePair<float, float>>();
-            foreach (ARControl control in Controls.Where(c => c.Visible).OrderBy(c => c.Top))
+            foreach (ARControl control in Controls.OrderBy(c => c.Top))
             {
                 float top = control.Top, shift = grown.Where(g => g.Key <= top + 0.001f).Sum(g => g.Value);
                 float height = control.Layout(report, left + control.Left, top + shift, band);
@@ -371,14 +281,7 @@ namespace GrapeCity.ActiveReports.SectionReportModel
     public class Detail : Section
     {
         public float ColumnSpacing { get; set; }
-    }
-
-    public class ReportHeader : Section
-    {
-    }
-
-    public class ReportFooter : Section
-    {
+        public bool KeepTogether { get; set; }
     }
 
     public class PageHeader : Section
@@ -391,7 +294,6 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
     public class GroupHeader : Section
     {
-        public string DataField { get; set; }
     }
 
     public class GroupFooter : Section

@@ -16,8 +16,6 @@ namespace GrapeCity.ActiveReports.Export.Pdf.Section
 {
     public enum ImageQuality
     {
-        Lowest,
-        Medium,
         Highest
     }
 
@@ -28,19 +26,9 @@ namespace GrapeCity.ActiveReports.Export.Pdf.Section
         private MemoryStream output;
         private List<long> offsets;
 
-        public PdfExport()
-        {
-            ImageQuality = ImageQuality.Highest;
-        }
-
         public ImageQuality ImageQuality { get; set; }
 
         public void Export(SectionDocument document, string filePath)
-        {
-            using (FileStream stream = File.Create(filePath)) Export(document, stream);
-        }
-
-        public void Export(SectionDocument document, Stream stream)
         {
             output = new MemoryStream();
             offsets = new List<long>();
@@ -95,7 +83,7 @@ namespace GrapeCity.ActiveReports.Export.Pdf.Section
             foreach (long offset in offsets) table.Append(offset.ToString("D10") + " 00000 n \n");
             table.Append("trailer\n<</Size " + (offsets.Count + 1) + "/Root " + catalog + " 0 R>>\nstartxref\n" + xref + "\n%%EOF\n");
             Write(table.ToString());
-            output.WriteTo(stream);
+            using (FileStream stream = File.Create(filePath)) output.WriteTo(stream);
         }
 
         private static string N(float value)

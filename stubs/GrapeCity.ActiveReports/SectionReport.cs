@@ -44,38 +44,20 @@ namespace GrapeCity.ActiveReports
         {
         }
 
-        public void Run()
-        {
-            Run(false);
-        }
-
         public void Run(bool syncDocument)
         {
             Document.Pages.Clear();
             page = null;
             List<object> rows = Rows();
             row = rows.FirstOrDefault();
-            StartPage(true);
-            List<GroupHeader> headers = Sections.OfType<GroupHeader>().ToList();
-            List<GroupFooter> footers = Sections.OfType<GroupFooter>().Reverse().ToList();
-            OpenGroups(headers, 0);
-            for (int i = 0; i < rows.Count; i++)
+            StartPage();
+            Sections.OfType<GroupHeader>().ToList().ForEach(Place);
+            foreach (object r in rows)
             {
-                if (i > 0)
-                {
-                    int level = headers.FindIndex(h => !string.IsNullOrEmpty(h.DataField) && !Equals(Value(rows[i - 1], h.DataField), Value(rows[i], h.DataField)));
-                    if (level >= 0)
-                    {
-                        CloseGroups(footers, level);
-                        row = rows[i];
-                        OpenGroups(headers, level);
-                    }
-                }
-                row = rows[i];
+                row = r;
                 Place(Section<Detail>());
             }
-            CloseGroups(footers, 0);
-            Place(Section<ReportFooter>());
+            Sections.OfType<GroupFooter>().Reverse().ToList().ForEach(Place);
             EndPage();
         }
 
@@ -84,20 +66,17 @@ namespace GrapeCity.ActiveReports
             float start = top;
             List<object> rows = Rows();
             row = rows.FirstOrDefault();
-            List<Section> sections = new List<Section> { Section<ReportHeader>() };
-            sections.AddRange(Sections.OfType<GroupHeader>());
+            List<Section> sections = new List<Section>(Sections.OfType<GroupHeader>());
             foreach (object r in rows)
             {
                 sections.Add(Section<Detail>());
             }
             sections.AddRange(Sections.OfType<GroupFooter>().Reverse());
-            sections.Add(Section<ReportFooter>());
             int detailIndex = 0;
-            foreach (Section section in sections.Where(s => s != null))
+            foreach (Section section in sections)
             {
                 if (section is Detail) row = rows[detailIndex++];
                 Band band = section.Layout(this, row, left);
-                if (band == null) continue;
                 foreach (PageItem item in band.Items)
                 {
                     item.Y += top;
@@ -114,38 +93,22 @@ namespace GrapeCity.ActiveReports
             return source == null ? new List<object> { null } : source.Cast<object>().ToList();
         }
 
-        private static object Value(object item, string field)
-        {
-            var property = item == null ? null : item.GetType().GetProperty(field);
-            return property == null ? null : property.GetValue(item, null);
-        }
-
         private T Section<T>() where T : Section
         {
             return Sections.OfType<T>().FirstOrDefault();
         }
 
-        private void OpenGroups(List<GroupHeader> headers, int level)
-        {
-            for (int i = level; i < headers.Count; i++) Place(headers[i]);
-        }
-
-        private void CloseGroups(List<GroupFooter> footers, int level)
-        {
-            for (int i = 0; i < footers.Count - level; i++) Place(footers[i]);
-        }
-
-        private void StartPage(bool first)
+        private void StartPage()
         {
             page = new Page(PageSettings.PaperWidth, PageSettings.PaperHeight);
             Document.Pages.Add(page);
             y = PageSettings.Margins.Top;
             PageFooter footer = Section<PageFooter>();
-            bottom = PageSettings.PaperHeight - PageSettings.Margins.Bottom - (footer != null && footer.Visible ? footer.Height : 0);
-            foreach (Section section in new Section[] { first ? Section<ReportHeader>() : null, Section<PageHeader>() })
+            bottom = PageSettings.PaperHeight - PageSettings.Margins.Bottom - (footer != null ? footer.Height : 0);
+            PageHeader header = Section<PageHeader>();
+            if (header != null)
             {
-                Band band = section == null ? null : section.Layout(this, row, PageSettings.Margins.Left);
-                if (band == null) continue;
+                Band band = header.Layout(this, row, PageSettings.Margins.Left);
                 Add(band.Items, y);
                 y += band.Height;
             }
@@ -163,7 +126,7 @@ namespace GrapeCity.ActiveReports
         private void NewPage()
         {
             EndPage();
-            StartPage(false);
+            StartPage();
         }
 
         private void Add(IEnumerable<PageItem> items, float top)
@@ -181,15 +144,8 @@ namespace GrapeCity.ActiveReports
             if (band == null) return;
             if (y + band.Height > bottom + 0.001f && y > bodyTop + 0.001f && (band.KeepTogether || band.Height <= bottom - bodyTop)) NewPage();
             float baseY = y, offset = 0;
-            Queue<float> breaks = new Queue<float>(band.Breaks.OrderBy(b => b));
             foreach (PageItem item in band.Items.OrderBy(i => i.Top).ToList())
             {
-                while (breaks.Count > 0 && item.Top >= breaks.Peek() - 0.001f)
-                {
-                    NewPage();
-                    baseY = y;
-                    offset = breaks.Dequeue();
-                }
                 if (baseY + item.Bottom - offset > bottom + 0.001f && baseY + item.Top - offset > bodyTop + 0.001f)
                 {
                     NewPage();
@@ -198,12 +154,6 @@ namespace GrapeCity.ActiveReports
                 }
                 item.Y += baseY - offset;
                 page.Items.Add(item);
-            }
-            while (breaks.Count > 0)
-            {
-                NewPage();
-                baseY = y;
-                offset = breaks.Dequeue();
             }
             y = baseY + band.Height - offset;
         }

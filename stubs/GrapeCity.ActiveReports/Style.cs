@@ -21,9 +21,9 @@ namespace DDCssLib
             BaseName = baseName;
         }
 
-        public string CssText { get; set; }
-        public string Name { get; set; }
-        public string BaseName { get; set; }
+        internal string CssText { get; private set; }
+        internal string Name { get; private set; }
+        internal string BaseName { get; private set; }
     }
 }
 
@@ -35,16 +35,10 @@ namespace GrapeCity.ActiveReports.Controls
         {
             Default = defaultRadius;
             TopLeft = topLeft;
-            TopRight = topRight;
-            BottomLeft = bottomLeft;
-            BottomRight = bottomRight;
         }
 
-        public float Default { get; set; }
-        public float? TopLeft { get; set; }
-        public float? TopRight { get; set; }
-        public float? BottomLeft { get; set; }
-        public float? BottomRight { get; set; }
+        internal float Default { get; private set; }
+        internal float? TopLeft { get; private set; }
     }
 }
 
@@ -52,7 +46,7 @@ namespace GrapeCity.ActiveReports
 {
     public class Margins
     {
-        public Margins()
+        internal Margins()
         {
             Left = Right = Top = Bottom = 1f;
         }
@@ -65,7 +59,7 @@ namespace GrapeCity.ActiveReports
 
     public class PageSettings
     {
-        public PageSettings()
+        internal PageSettings()
         {
             Margins = new Margins();
             PaperWidth = 8.5f;
@@ -86,10 +80,10 @@ namespace GrapeCity.ActiveReports
             rules[rule.Name] = rule;
         }
 
-        internal TextStyle Resolve(string className, string style)
+        internal TextStyle Resolve(string style)
         {
             string css = style ?? "";
-            string name = string.IsNullOrEmpty(className) ? "Normal" : className;
+            string name = "Normal";
             StyleSheetRule rule;
             for (int i = 0; i < 10 && name != null && rules.TryGetValue(name, out rule); i++)
             {

@@ -42,11 +42,6 @@ namespace GrapeCity.ActiveReports.Viewer.Win
             }
         }
 
-        public bool Print()
-        {
-            return document != null && document.Print(true);
-        }
-
         private float PixelsPerInch
         {
             get { return 96f * zoom; }

@@ -282,6 +282,12 @@ namespace VelroRa.Tests.App
             Assert.True(views.PrintBlackAndWhite);
         }
 
+        [Fact]
+        public void OpeningAnExportedFileWithoutASystemOpenerDoesNotThrow()
+        {
+            printPresenter.OpenFile(TempFile(".pdf"));
+        }
+
         private class DialogViews : IMainView, IOptionsView, IZoomView, ISpareBlockView, IEndPackingView, IProjectPropertiesView, IExportDxfView, ISplashView, IPrintView
         {
             public readonly List<string> Errors = new List<string>();

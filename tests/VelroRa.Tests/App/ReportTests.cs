@@ -55,5 +55,22 @@ namespace VelroRa.Tests.App
             }
             Assert.All(order.Material, m => Assert.Contains("(" + m.ReportPieces + ") Tj", pdfText));
         }
+
+        [Fact]
+        public void PackingInstructionsListEachCableWithItsBlockAndTheStayPlates()
+        {
+            var services = NewServices();
+            var project = OpenCopyOfExample(services);
+            services.FrameCalculationService.CalculateFrame(project.Frames[0], false);
+            var presenter = new PrintPresenter(new PrintView(), services.ReportService, services.ConfigurationService);
+            presenter.ShowView(ReportStrategyFactory.GetReportStrategy(project));
+            var pdf = TempFile(".pdf");
+            new ReportBuilder().ExportReports(presenter.BuildReports(false, false, true, ReportRangeType.CurrentProject), ReportDestination.Pdf, pdf);
+
+            var text = File.ReadAllText(pdf);
+            Assert.All(project.Frames[0].Cables, c => Assert.Contains("(" + c.Name + ") Tj", text));
+            Assert.All(project.Frames[0].Cables, c => Assert.Contains("(" + c.CableModuleType.Key + ") Tj", text));
+            Assert.Contains("(Stay plates at ", text);
+        }
     }
 }

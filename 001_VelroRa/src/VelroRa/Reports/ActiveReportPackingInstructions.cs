@@ -170,7 +170,7 @@ namespace VelroRa.Reports
             // Label3
             // 
             this.Label3.Height = 0.196528F;
-            this.Label3.Left = 6.05F;
+            this.Label3.Left = 5.55F;
             this.Label3.Name = "Label3";
             this.Label3.Text = "Date:";
             this.Label3.Top = 0.1F;
@@ -179,12 +179,12 @@ namespace VelroRa.Reports
             // lblDate
             // 
             this.lblDate.Height = 0.196528F;
-            this.lblDate.Left = 6.5F;
+            this.lblDate.Left = 6F;
             this.lblDate.Name = "lblDate";
             this.lblDate.Style = "font-weight: bold";
             this.lblDate.Text = "Empty";
             this.lblDate.Top = 0.1F;
-            this.lblDate.Width = 1.3F;
+            this.lblDate.Width = 1.8F;
             // 
             // Line3
             // 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using VelroRa.Core.Domain;
 using VelroRa.Core.Presenter;
 using VelroRa.Core.Presenter.Dto;
@@ -10,6 +11,8 @@ using VelroRa.Core.Service;
 using VelroRa.Core.Service.Impl;
 using VelroRa.Core.Service.Impl.Configuration;
 using VelroRa.Core.View;
+using VelroRa.View;
+using VelroRa.View.UserControls;
 using Xunit;
 
 namespace VelroRa.Tests.App
@@ -235,6 +238,46 @@ namespace VelroRa.Tests.App
             Assert.Equal(window.Top + 200, cable.Y);
             Assert.True(presenter.IsProjectDirty);
             Assert.Empty(view.Errors);
+        }
+
+        private MainForm ShowMainWindow()
+        {
+            Context.CableService = services.CableService;
+            Context.FrameService = services.FrameService;
+            var form = new MainForm { ConfigurationService = services.ConfigurationService };
+            var mainPresenter = new MainPresenter(form, services, new PresenterContext());
+            var cableListPresenter = new CableListPresenter(form.CableList, services.CableService, services.FrameService);
+            form.CableList.Presenter = cableListPresenter;
+            mainPresenter.CableListPresenter = cableListPresenter;
+            form.Presenter = mainPresenter;
+            var file = TempFile(".mct");
+            File.Copy(ExampleFile, file);
+            mainPresenter.OpenProject(file);
+            return form;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        [Fact]
+        public void MenuShortcutsAreDetachedOnlyWhileAFrameNameIsEdited()
+        {
+            var form = ShowMainWindow();
+            var tree = Find<NavigationTree>(form, "navigationTree");
+            var save = form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .Single(i => Equals(i.Tag, Command.SaveProject));
+            var projectNode = tree.trvTreeView.SelectedNode;
+
+            projectNode.BeginEdit();
+            Assert.Equal(Keys.Control | Keys.S, save.ShortcutKeys);
+
+            tree.trvTreeView.SelectedNode = projectNode.Nodes[0];
+            projectNode.Nodes[0].BeginEdit();
+            Assert.Equal(Keys.None, save.ShortcutKeys);
+            projectNode.Nodes[0].EndEdit(false);
+            Assert.Equal(Keys.Control | Keys.S, save.ShortcutKeys);
         }
 
         private class MainViewFake : IMainView

@@ -257,12 +257,12 @@ using Action = System.Action;
 
 		public void trvTreeView_BeforeLabelEdit(object eventSender, NodeLabelEditEventArgs eventArgs)
 		{
-			if (StartTextEdit != null) StartTextEdit();
 			var model = (IDomainObject)trvTreeView.SelectedNode.Tag;
 			if (model.DomainType != DomainType.Frame)
 			{
 				eventArgs.CancelEdit = true;
 			}
+			else if (StartTextEdit != null) StartTextEdit();
 		}
 
 

@@ -97,6 +97,31 @@ namespace VelroRa.Tests.App
         }
 
         [Fact]
+        public void ZoomDialogFitsAZoomAboveItsMaximumAtTheMaximum()
+        {
+            var form = new VelroRa.View.ZoomForm { Presenter = zoomPresenter };
+            Exception error = null;
+            form.Shown += (s, e) =>
+            {
+                try
+                {
+                    form._optZoom_0.Checked = true;
+                    form.cmdOK.PerformClick();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                    form.Close();
+                }
+            };
+
+            form.ShowView(500, 450);
+
+            Assert.Null(error);
+            Assert.Equal(400, main.CurrentZoomFactor);
+        }
+
+        [Fact]
         public void SpareBlocksAreInsertedOnTheDesktopAndEdited()
         {
             var frame = OpenExample();

@@ -47,7 +47,7 @@ namespace VelroRa.View
         /// <param name="currentZoomValue"></param>
         public void ShowView(int currentZoomFitValue, int currentZoomValue)
         {
-            percent.Value = currentZoomValue;
+            percent.Value = Math.Max(percent.Minimum, Math.Min(percent.Maximum, currentZoomValue));
             zoomValues[0] = currentZoomFitValue;
 
             this.ShowDialog();
@@ -82,7 +82,7 @@ namespace VelroRa.View
 
             RadioButton btnSender = (RadioButton)sender;
             int intIndex = RadioButtonHelper.GetSelectedOptionButtonIndex(optZoom);
-            percent.Value = zoomValues[intIndex];
+            percent.Value = Math.Max(percent.Minimum, Math.Min(percent.Maximum, zoomValues[intIndex]));
         }
         private void percent_ValueChanged(object sender, EventArgs e)
         {

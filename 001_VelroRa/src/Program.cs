@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using VelroRa.Core.Presenter.Impl;
 using VelroRa.Core.Service.Impl;
@@ -80,6 +81,12 @@ namespace VelroRa
             {
                 mainForm.Shown += (s, e) => mainPresenter.OpenProject(args[0]);
             }
+
+            mainForm.Shown += (s, e) => Task.Run(() =>
+            {
+                var info = services.UpdateService.CheckForUpdates();
+                mainForm.BeginInvoke(new Action(() => mainPresenter.ShowSplash(true, info)));
+            });
 
             Application.Run(mainForm);
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 using VelroRa.Core.Domain;
 using VelroRa.Core.Presenter;
 using VelroRa.Core.Presenter.Dto;
@@ -278,6 +279,26 @@ namespace VelroRa.Tests.App
             Assert.Equal(Keys.None, save.ShortcutKeys);
             projectNode.Nodes[0].EndEdit(false);
             Assert.Equal(Keys.Control | Keys.S, save.ShortcutKeys);
+        }
+
+        [Fact]
+        public void ImportKeepsTheFramesToRecalculate()
+        {
+            var form = ShowMainWindow();
+            var frame = form.Presenter.CurrentProject.Frames[0];
+            form.Presenter.InsertCables();
+            var grid = Find<RadGridView>(form.CableList, "radGridView1");
+            grid.Rows.Single(r => (string)r.Cells["Cable Name"].Value == "K1").Cells["Module Size"].Value = CableListModuleSizeValue.A_30;
+            Assert.True(form.CableList.SaveCables());
+            var other = TempFile(".mct");
+            File.WriteAllText(other, File.ReadAllText(ExampleFile).Replace("Frame 1", "Frame 2"));
+
+            form.Presenter.ImportProject(other);
+
+            Assert.Equal(2, form.Presenter.CurrentProject.Frames.Count);
+            Assert.Equal(1, Find<ActivityList>(form, "activityList").Count);
+            var tree = Find<NavigationTree>(form, "navigationTree");
+            Assert.Equal("FrameAttension", tree.trvTreeView.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag == frame).ImageKey);
         }
 
         private class MainViewFake : IMainView

@@ -839,8 +839,11 @@ namespace VelroRa.View
             switch (model.DomainType)
             {
                 case DomainType.Project:
-                    attentionFrames.Clear();
-                    activityList.Clear();
+                    if (!Presenter.IsProjectDirty)
+                    {
+                        attentionFrames.Clear();
+                        activityList.Clear();
+                    }
                     RebuildProjectViews();
                     SelectProject();
                     if (Presenter.CurrentProject.HasFileName)

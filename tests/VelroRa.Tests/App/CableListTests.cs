@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using VelroRa.Core.Domain;
@@ -49,6 +50,15 @@ namespace VelroRa.Tests.App
         private GridViewRowInfo Row(string name)
         {
             return grid.Rows.Single(r => (string)r.Cells["Cable Name"].Value == name);
+        }
+
+        private void ClickHeader(string header)
+        {
+            new Form { Controls = { cableList }, Size = new System.Drawing.Size(1000, 600) }.Show();
+            var dgv = grid.Controls.OfType<DataGridView>().Single();
+            var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == header).Index, -1, false).Location;
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + 5, at.Y + 5, 0) });
         }
 
         [Fact]
@@ -132,14 +142,30 @@ namespace VelroRa.Tests.App
             cableList.ActivityCreated += activities.Add;
             grid.ClearSelection();
             Row("K3").IsSelected = true;
+            Row("K3").Cells["Diameter"].Value = "80";
             cableList.DeleteSelectedRows();
             Row("K1").Cells["Module Size"].Value = CableListModuleSizeValue.A_30;
 
+            Assert.Equal(0, cableList.NumberOfDirtyCells());
             Assert.True(cableList.SaveCables());
 
             Assert.Equal(new[] { "K1", "K2", "K4", "K5" }, frame.Cables.Select(c => c.Name).OrderBy(n => n));
             Assert.Equal(CableModuleSize.Size30, frame.Cables.Single(c => c.Name == "K1").CableModuleType.ModuleSize);
             Assert.Same(frame, activities.Single().Frame);
+        }
+
+        [Fact]
+        public void HeaderClickSortsByDiameterWithAnEmptyDiameterAndKeepsDeletedRowsHidden()
+        {
+            ShowCableList();
+            grid.ClearSelection();
+            Row("K3").IsSelected = true;
+            cableList.DeleteSelectedRows();
+            grid.Rows.AddNew().Cells["Cable Name"].Value = "K9";
+
+            ClickHeader("Diameter");
+
+            Assert.Equal(new[] { "K9", "K4", "K1", "K5", "K2" }, grid.ChildRows.Select(r => r.Cells["Cable Name"].Value));
         }
     }
 }

@@ -178,7 +178,7 @@ namespace VelroRa.View.UserControls
             if (cell != null)
             {
                 var group = cell.RowElement.RowInfo.Group;
-                return group != null ? null : (int?) cell.RowElement.RowInfo.Index;
+                return group != null ? null : (int?) radGridView1.ChildRows.IndexOf(cell.RowElement.RowInfo);
             }
             return null;
         }
@@ -322,7 +322,6 @@ namespace VelroRa.View.UserControls
 
         private void ContextMenuCopy_Click(object sender, EventArgs e)
         {
-            isChanged = true;
             CopySelectedRows();
         }
 
@@ -349,6 +348,7 @@ namespace VelroRa.View.UserControls
                 CurrentAddMultipleDefaultTypeValue = editCableForm.CurrentCableTypeValue;
             }
             radGridView1.ClearSelection();
+            editCableForm.Dispose();
         }
 
 
@@ -453,6 +453,7 @@ namespace VelroRa.View.UserControls
             {
                 EditCablesForm editCableForm = new EditCablesForm(radGridView1.SelectedRows, _favorites);                
                 editCableForm.ShowDialog();  
+                editCableForm.Dispose();
             }
         }
     
@@ -639,7 +640,7 @@ namespace VelroRa.View.UserControls
                 return;
             isChanged = true;
             radGridView1.BeginUpdate ();
-            foreach (GridViewRowInfo row in radGridView1.SelectedRows)
+            foreach (GridViewRowInfo row in radGridView1.SelectedRows.ToList())
             {
                 var item = row.DataBoundItem as CableListItem;
                 if(item.IsNew())
@@ -713,6 +714,8 @@ namespace VelroRa.View.UserControls
             foreach (var row in  radGridView1.Rows)  
             {
                 var cable = row.DataBoundItem as CableListItem;
+                if (cable.IsDeleted)
+                    continue;
                 var isValid = ValidateColumn(ValidateCableName, row, Column.CABLE_NAME, cable);
                 isValid = isValid && ValidateColumn(ValidateDiameter, row, Column.DIAMETER, cable);
                 isValid = isValid && ValidateColumn(ValidateModuleSize, row, Column.MODULE_SIZE, cable);
@@ -905,7 +908,7 @@ namespace VelroRa.View.UserControls
                 List<CableListItem> list;
                 if(headerCell.ColumnInfo.FieldName == Column.DIAMETER)
                 {
-                    list = data.OrderBy(x => DecimalFormatter.ParseIfPossible(propertyInfo.GetValue(x, null).ToString())).ToList();
+                    list = data.OrderBy(x => DecimalFormatter.ParseIfPossible((propertyInfo.GetValue(x, null) ?? "").ToString())).ToList();
                 }
                 else
                 {
@@ -924,6 +927,10 @@ namespace VelroRa.View.UserControls
                 }
 
                 radGridView1.DataSource = data = new ObservableCollection<CableListItem>(list); ;
+                data.PropertyChanged += initialData_PropertyChanged;
+                data.CollectionChanged += initialData_CollectionChanged;
+                foreach (var row in radGridView1.Rows.Where(r => ((CableListItem)r.DataBoundItem).IsDeleted))
+                    row.IsVisible = false;
             }
         }
 

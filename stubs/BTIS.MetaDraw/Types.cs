@@ -180,7 +180,7 @@ namespace BTIS.MetaDraw
 
     public enum ClipboardFormat
     {
-        Text
+        Bitmap
     }
 
     public enum ExportFlags

@@ -282,6 +282,12 @@ namespace VelroRa.Tests.App
         }
 
         [Fact]
+        public void AnEmptyNavigationTreeHasAnEmptySelection()
+        {
+            Assert.Empty(new NavigationTree().CurrentSelectedList);
+        }
+
+        [Fact]
         public void ImportKeepsTheFramesToRecalculate()
         {
             var form = ShowMainWindow();

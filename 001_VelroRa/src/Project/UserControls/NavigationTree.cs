@@ -46,7 +46,7 @@ using Action = System.Action;
 				var font = trvTreeView.Font;
 				if (e.Node == e.Node.TreeView.SelectedNode)
 				{
-					var brush = new SolidBrush(SystemColors.Highlight);
+					var brush = SystemBrushes.Highlight;
 					e.Graphics.FillRectangle(brush, e.Bounds);
 					ControlPaint.DrawFocusRectangle(e.Graphics, e.Bounds, SystemColors.HighlightText, SystemColors.Highlight);
 					TextRenderer.DrawText(e.Graphics, e.Node.Text, font, e.Bounds,
@@ -281,7 +281,7 @@ using Action = System.Action;
 
 		public void trvTreeView_KeyDown(object eventSender, KeyEventArgs eventArgs)
 		{
-			if (eventArgs.KeyCode == Keys.F2)
+			if (eventArgs.KeyCode == Keys.F2 && trvTreeView.SelectedNode != null)
 			{
 				trvTreeView.SelectedNode.BeginEdit();
 			}
@@ -598,7 +598,7 @@ using Action = System.Action;
 
 		public IDomainObject CurrentSelected {
 			get {
-				return (IDomainObject)trvTreeView.SelectedNode.Tag;
+				return trvTreeView.SelectedNode != null ? (IDomainObject)trvTreeView.SelectedNode.Tag : null;
 			}
 		}
 

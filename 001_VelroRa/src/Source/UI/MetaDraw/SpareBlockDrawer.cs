@@ -60,7 +60,7 @@ namespace VelroRa.UI.MetaDraw
                 metaDraw.LineStyle = LineStyle.mdSolidLine;
                 metaDraw.ObjSelected = true;
 
-                metaDraw.AddObject(ObjectTypes.mdRect, left + lngInnerTransomWindowWall * 10, top + lngInnerTransomWindowWall * 10, left + (spareBlock.Width - lngInnerTransomWindowWall) * 10, top + (spareBlock.Width - lngInnerTransomWindowWall) * 10);
+                metaDraw.AddObject(ObjectTypes.mdRect, left + lngInnerTransomWindowWall * 10, top + lngInnerTransomWindowWall * 10, left + (spareBlock.Width - lngInnerTransomWindowWall) * 10, top + (spareBlock.Height - lngInnerTransomWindowWall) * 10);
                 metaDraw.LineColor = colorScheme.ContourColor;
                 metaDraw.FillStyle = FillStyle.mdTransparent;
                 metaDraw.LineWidth = 0;
@@ -220,7 +220,7 @@ namespace VelroRa.UI.MetaDraw
 
         public static void SetColorByPosition(BTIS.MetaDraw.MetaDraw metaDraw, SpareBlock spareBlock, IColorScheme colorScheme, ObjHandle mdHandle)
         {
-            SetColorByPosition(metaDraw, spareBlock, colorScheme, metaDraw.Current, spareBlock.Window != null ? ModulePosition.Normal : ModulePosition.Desktop);
+            SetColorByPosition(metaDraw, spareBlock, colorScheme, mdHandle, spareBlock.Window != null ? ModulePosition.Normal : ModulePosition.Desktop);
         }
 
         public static void SetColorByPosition(BTIS.MetaDraw.MetaDraw metaDraw, SpareBlock spareBlock, IColorScheme colorScheme, ObjHandle mdHandle, ModulePosition position)

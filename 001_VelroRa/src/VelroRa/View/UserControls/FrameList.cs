@@ -46,7 +46,8 @@ namespace VelroRa.View.UserControls
                 {
                     if (lvwTItem.Tag == frame)
                     {
-                        lvwTItem.SubItems.Clear();
+                        while (lvwTItem.SubItems.Count > 1)
+                            lvwTItem.SubItems.RemoveAt(1);
 
                         // Add new WindowSize
                         lvwTItem.SubItems.Add(new ListViewItem.ListViewSubItem(null, frame.FrameType.WindowSize.ToString()));

@@ -100,7 +100,8 @@ namespace VelroRa.View.UserControls
 
         private void SelectWindow(int windowX, int windowY)
         {
-            if (windowX <= AppContext.CurrentActiveFrame.ActualWindowsCountX - 1 &&
+            if (windowX >= 0 && windowY >= 0 &&
+                windowX <= AppContext.CurrentActiveFrame.ActualWindowsCountX - 1 &&
                 windowY <= AppContext.CurrentActiveFrame.ActualWindowsCountY - 1)
             {
                 if (AppContext.CurrentActiveWindow != null)

@@ -118,7 +118,7 @@ namespace VelroRa.View.UserControls
 
         public void CopyImage()
         {
-            mdrRam.CopyToClipboard(ClipboardFormat.Text, PictureSource.EntireOriginalArea);
+            mdrRam.CopyToClipboard(ClipboardFormat.Bitmap, PictureSource.EntireOriginalArea);
         }
 
         public void UpdateModel(IDomainObject model)
@@ -689,7 +689,8 @@ namespace VelroRa.View.UserControls
 
         private void SelectWindow(int windowX, int windowY)
         {
-            if (windowX <= CurrentActiveFrame.ActualWindowsCountX - 1 &&
+            if (windowX >= 0 && windowY >= 0 &&
+                windowX <= CurrentActiveFrame.ActualWindowsCountX - 1 &&
                 windowY <= CurrentActiveFrame.ActualWindowsCountY - 1)
             {
                 if (CurrentActiveWindow != null)

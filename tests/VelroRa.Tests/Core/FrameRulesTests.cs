@@ -148,6 +148,19 @@ namespace VelroRa.Tests.Core
         }
 
         [Fact]
+        public void APlainSpareBlockInARoundCornerKeepsItsTypeWhenRestored()
+        {
+            var services = NewServices();
+            var frame = CreateFrame(services, FrameDataType.RGSC, 160, 1, 1, 20);
+            var window = frame.Windows[0, 0];
+            services.FrameService.CreateAndInsertSpareBlock(frame, window, (window.Left + 50) / 10, (window.Top + 50) / 10, services.SpareBlockService.GetTypeByKey("30/0"));
+
+            var restored = services.XmlService.RestoreFrameFromXml(services.XmlService.GetXmlForFrame(frame));
+
+            Assert.Equal(new[] { "30/0", "C20/0", "C20/0" }, restored.SpareBlocks.Select(s => s.SpareBlockType.Key).OrderBy(k => k));
+        }
+
+        [Fact]
         public void SettingsAndFrameDefaultsPersistAcrossSessions()
         {
             var settingsFile = TempFile(".xml");

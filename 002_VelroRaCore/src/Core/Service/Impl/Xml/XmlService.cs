@@ -387,7 +387,7 @@ namespace VelroRa.Core.Service.Impl.Xml
                 Window = window
             };
 
-            bool isRoundedCorner = window != null && RoundedCornerHelper.GetRoundedCornersForRectangle(window, xmlSpareBlock.X, xmlSpareBlock.Y, xmlSpareBlock.Width, xmlSpareBlock.Height) != CornerType.NONE;
+            bool isRoundedCorner = xmlSpareBlock.RoundCorner != "false" && window != null && RoundedCornerHelper.GetRoundedCornersForRectangle(window, xmlSpareBlock.X, xmlSpareBlock.Y, xmlSpareBlock.Width, xmlSpareBlock.Height) != CornerType.NONE;
             if (isRoundedCorner)
             {
                 var specification = GetSpareBlockKeyForRoundCorners(xmlSpareBlock);

@@ -180,6 +180,23 @@ namespace VelroRa.Tests.Core
         }
 
         [Fact]
+        public void SavingACableListWithAnInvalidRowChangesNothing()
+        {
+            var services = NewServices();
+            var project = OpenCopyOfExample(services);
+            var view = new FakeView();
+            var presenter = new CableListPresenter(view, services.CableService, services.FrameService);
+            presenter.ShowCablesView(project, null);
+            var items = view.Cables.ToList();
+            items[0].CableName = "Renamed";
+            items.Add(new CableListItem { CableName = "", Diameter = "20", ModuleType = CableType.Regular, ModuleSize = CableListModuleSizeValue.AUTO });
+
+            Assert.Throws<System.Exception>(() => presenter.SaveChanges(items));
+
+            Assert.NotEqual("Renamed", items[0].CableReference.Name);
+        }
+
+        [Fact]
         public void InsertedUBlockIsPlacedByTheCalculation()
         {
             var services = NewServices();

@@ -83,6 +83,11 @@ namespace VelroRa.Core.Presenter.Impl
 
             Dictionary<string, Frame> createdFrames = new Dictionary<string, Frame>();
 
+            if (cableList.Any(item => !item.IsDeleted && !ValidateCableListItem(item)))
+            {
+                throw new Exception("Cable not valid");
+            }
+
             foreach (CableListItem item in cableList)
             {
                 if (item.IsDeleted)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using VelroRa.Core.Domain;
 using VelroRa.Core.Presenter.Impl;
 using VelroRa.Core.Service.Report;
 using VelroRa.Core.Service.Report.Impl;
@@ -71,6 +72,20 @@ namespace VelroRa.Tests.App
             Assert.All(project.Frames[0].Cables, c => Assert.Contains("(" + c.Name + ") Tj", text));
             Assert.All(project.Frames[0].Cables, c => Assert.Contains("(" + c.CableModuleType.Key + ") Tj", text));
             Assert.Contains("(Stay plates at ", text);
+        }
+
+        [Fact]
+        public void PackingInstructionsDivideABundledSpareBlockOnce()
+        {
+            var services = NewServices();
+            var project = OpenCopyOfExample(services);
+            services.FrameCalculationService.CalculateFrame(project.Frames[0], false);
+            var blocks = project.Frames[0].SpareBlocks.GroupBy(s => services.ProductService.FindProductForSpareBlock(s)).OrderByDescending(g => g.Count()).First();
+            blocks.Key.ProductsInBundle = 2;
+
+            var packing = services.ReportService.GetPackingInstructionReportData(ReportRangeType.CurrentProject, ReportStrategyFactory.GetReportStrategy(project));
+
+            Assert.Equal((blocks.Count() * blocks.Key.Quantity + 1) / 2, packing.Windows.Single().Material.Single(m => m.ReportArticleNo == blocks.Key.MCTNumber).ReportPieces);
         }
     }
 }

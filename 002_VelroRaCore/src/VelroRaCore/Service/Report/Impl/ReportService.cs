@@ -471,7 +471,6 @@ namespace VelroRa.Core.Service.Report.Impl {
 
         private PackingInstructionReportData.PackingInstructionReportWindowData GetWindowData(Window window) {
             var productsForWindow = GetProductForWindow(window);
-            MaterialSortAndGroup(productsForWindow);
 
             return new PackingInstructionReportData.PackingInstructionReportWindowData {
                 FrameName = window.Frame.Name,

@@ -32,7 +32,7 @@ namespace VelroRa.Tests.Core
         }
 
         [Fact]
-        public void FixedWindowCountsLeaveTheCablesThatDoNotFitOnTheDesktop()
+        public void WindowCountsThatCannotGrowLeaveTheCablesThatDoNotFitOnTheDesktop()
         {
             var services = NewServices();
             var frame = CreateFrame(services, FrameDataType.RGS, 160, 1, 1);
@@ -43,6 +43,13 @@ namespace VelroRa.Tests.Core
             Assert.Equal(CalculateResultCode.FailedAllCablesDidntFit, result.ResultCode);
             Assert.Equal(4, frame.Cables.Count(c => !c.UnPlaced));
             Assert.Equal(1, frame.NumberOfWindows);
+
+            var auto = CreateFrame(services, FrameDataType.RGS, 160, 0, 1);
+            AddCables(services, auto, 50m, 130);
+            result = services.FrameCalculationService.CalculateFrame(auto, false);
+            Assert.Equal(CalculateResultCode.FailedAllCablesDidntFit, result.ResultCode);
+            Assert.NotEqual(0, result.UnPositionedCables);
+            Assert.Equal(result.UnPositionedCables, auto.Cables.Count(c => c.UnPlaced && c.X >= 1850));
         }
 
         [Fact]

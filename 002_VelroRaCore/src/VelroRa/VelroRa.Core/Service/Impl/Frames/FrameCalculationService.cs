@@ -97,6 +97,8 @@ namespace VelroRa.Core.Service.Impl.Frames
                 }
                 else
                 {
+                    FramePositionHelper.PositionCablesOutsideFrame(frame, colCablesToInsert.Cast<ModuleBase>().ToList());
+                    insertedNumber = colCablesToInsert.Count;
                     break;
                 }
             } while (calculateResultCode != CalculateResultCode.Success);

@@ -507,7 +507,7 @@ namespace VelroRa.Core.Service.Impl.Frames
             result.AddRange(blocks);
             if (includeRoundedCornerBlocks)
             {
-                result.AddRange(window.Frame.SpareBlocks.Where(s => s.HasRoundCorner()).Cast<ICableModule>());
+                result.AddRange(window.Frame.SpareBlocks.Where(s => s.Window == window && s.HasRoundCorner()).Cast<ICableModule>());
             }
 
             return result.OrderByDescending(c => c.Height).ThenByDescending(c => c.Diameter).ToList();
@@ -636,6 +636,7 @@ namespace VelroRa.Core.Service.Impl.Frames
                     var topPosition = WindowHelper.FindFirstAvailableSpaceFromTop(window, insertedBlocks, endPacking.Height, lngReservedSpaceOnTop);
                     if (topPosition == null)
                     {
+                        window.Frame.EndPackings.Remove(endPacking);
                         return new CalculateResult(CalculateResultCode.FailedToInsertEndPacking);
                     }
                     endPacking.Y = topPosition.Value * 10;

@@ -67,7 +67,7 @@ namespace VelroRa.Core.Presenter.Impl
 
             if (CurrentFrame == null || CurrentFrame.Name != options.FrameName)
             {
-                if (Context.CurrentProject.Frames.Any(f => f.Name.Equals(options.FrameName, StringComparison.OrdinalIgnoreCase)))
+                if (Context.CurrentProject.Frames.Any(f => f != CurrentFrame && f.Name.Equals(options.FrameName, StringComparison.OrdinalIgnoreCase)))
                 {
                     View.ShowErrorMessageToUser("Frame names are unique, there are already one frame with name: " + options.FrameName);
                     return false;

@@ -11,7 +11,7 @@ namespace VelroRa.Core.Utils {
 			// Format each as a hexadecimal string.
 			for( int i=0; i < s.Length; i++ ){
 				result.AppendFormat( "{0:x2}", s[i]);
-				if((i % maxLineLength) == 0){
+				if(((i + 1) % maxLineLength) == 0){
 					result.Append( lineSeparator );
 				}
 			}

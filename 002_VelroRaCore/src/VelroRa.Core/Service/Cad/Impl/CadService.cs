@@ -66,8 +66,14 @@ namespace VelroRa.Core.Service.Cad.Impl
             layoutDrawer.DrawLayout(dxfDocument, settings);
             layoutDrawer.DrawMaterials(dxfDocument, material);
 
-            DxfWriter.Write(filename, dxfDocument, false);
-            dxfDocument.Dispose();
+            try
+            {
+                DxfWriter.Write(filename, dxfDocument, false);
+            }
+            finally
+            {
+                dxfDocument.Dispose();
+            }
 
         }
 

@@ -33,7 +33,7 @@ namespace VelroRa.Core.Service.Cad.Impl.Drawer
         protected void DrawNumber(DxfBlock block, ICadModule module, decimal contentWidth, decimal contentHeight)
         {
             var number = module.Number != null ? module.Number.Value.ToString() : "";
-            DrawerUtils.DrawText(block, number, new DecimalPoint3D(module.X + CalculatePadding(contentWidth, contentHeight), module.Y + NUMBER_PADDING_DEFAULT, 0), CalculateNumberSize(contentWidth, contentHeight), EntityColors.White);
+            DrawerUtils.DrawText(block, number, new DecimalPoint3D(module.X + CalculatePadding(contentWidth, contentHeight), module.Y + CalculatePadding(contentWidth, contentHeight), 0), CalculateNumberSize(contentWidth, contentHeight), EntityColors.White);
         }
 
         protected decimal CalculateNumberSize(decimal width, decimal height)

@@ -249,7 +249,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                                  productForEndpacking.MCTNumber,
                                  productForEndpacking.Description,
                                  cableMultipier,
-                                 SortOrderCompressionPlate, weight);
+                                 SortOrderEndPacking, weight);
             }
 
             // for the stg frame we need to find the compression plate

@@ -980,6 +980,11 @@ namespace VelroRa.Core.Service.Impl.Frames
                 if (strategy.HaveEmptySpaceForAdditionalBlock)
                 {
                     var additionalSpareBlock = SpareBlockService.GetTypeByKey(strategy.AdditionalSpareBlockKey);
+                    if (additionalSpareBlock == null)
+                    {
+                        return false;
+                    }
+
                     if (roundedCorners.HasBottomLeftCorner())
                     {
                         InsertCableOrSpareBlock(window, cables, additionalSpareBlock, strategy, remainingX + strategy.AdditionalSpareBlockOffsetX, curY);

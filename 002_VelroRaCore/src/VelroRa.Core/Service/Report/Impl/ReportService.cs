@@ -497,7 +497,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                     item.Diameter = "";
                     item.Block = "";
                     item.Left = spareBlock.X - window.Left;
-                    item.Top = spareBlock.Y - window.Top + spareBlock.Height * ReportService.SortOrderFrame;
+                    item.Top = spareBlock.Y - window.Top + spareBlock.Height * Configuration.LOGICAL_COORD;
 
                     if (spareBlock.HasRoundCorner()) {
                         var corners = spareBlock.GetRoundedCorners();
@@ -508,7 +508,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                                 if (corners.HasBottomLeftCorner() || corners.HasTopRightCorner()) {
                                     item.RightPosition = true;
 
-                                    item.Right = item.Left + spareBlock.Width * ReportService.SortOrderFrame;
+                                    item.Right = item.Left + spareBlock.Width * Configuration.LOGICAL_COORD;
                                 }
 
                                 break;
@@ -537,7 +537,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                         item.Diameter = "";
                         item.Block = "";
                         item.Left = endPacking.X - window.Left;
-                        item.Top = endPacking.Y - window.Top + endPacking.Height * ReportService.SortOrderFrame;
+                        item.Top = endPacking.Y - window.Top + endPacking.Height * Configuration.LOGICAL_COORD;
                         colList.Add(item);
                     } else if (endPacking.Frame.FrameType.EndPacking == EndPackingType.PTG_120) {
                         var item = new PackingInstructionReportData.PackingInstruction();
@@ -545,7 +545,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                         item.Diameter = "";
                         item.Block = "";
                         item.Left = endPacking.X - window.Left;
-                        item.Top = endPacking.Y - window.Top + endPacking.Height * ReportService.SortOrderFrame;
+                        item.Top = endPacking.Y - window.Top + endPacking.Height * Configuration.LOGICAL_COORD;
                         colList.Add(item);
                     }
                 }
@@ -558,7 +558,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                     item.Diameter = cable.Diameter.ToDiameterString();
                     item.Block = cable.CableModuleType.Key;
                     item.Left = cable.X - window.Left;
-                    item.Top = cable.Y - window.Top + cable.Height * ReportService.SortOrderFrame;
+                    item.Top = cable.Y - window.Top + cable.Height * Configuration.LOGICAL_COORD;
 
                     colList.Add(item);
                 }

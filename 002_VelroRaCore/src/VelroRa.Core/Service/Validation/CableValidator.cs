@@ -15,21 +15,21 @@ namespace VelroRa.Core.Service.Validation {
 		
 		public static ValidateResult ValidateCableDiameter( decimal cableDiameter, CableType type ){
 			if( type == CableType.Regular ){
-					if( cableDiameter < 3.5M || cableDiameter > 101.5M ){
-						return new ValidateResult( "Diameter out of range. Please specify a value between 3.5 and " + 101.5M + " mm." );
+					if( cableDiameter < Configuration.CABLE_MIN_DIAMETER || cableDiameter > Configuration.CABLE_MAX_DIAMETER ){
+						return new ValidateResult( "Diameter out of range. Please specify a value between 3.5 and " + Configuration.CABLE_MAX_DIAMETER + " mm." );
 					}
 				}
 				else if( type == CableType.AddBlock ){
-					if( cableDiameter < 3.5M || cableDiameter > 69.5M )
+					if( cableDiameter < Configuration.CABLE_MIN_DIAMETER || cableDiameter > Configuration.ADDBLOCK_MAX_DIAMETER )
 					{
-						return new ValidateResult( "Diameter out of range. Please specify a value between 3.5 and " + 69.5M + " mm." );
+						return new ValidateResult( "Diameter out of range. Please specify a value between 3.5 and " + Configuration.ADDBLOCK_MAX_DIAMETER + " mm." );
 					}
 				}
 				
 				else if( type == CableType.AddBlockPlugged ){
-					if( cableDiameter < 3.5M || cableDiameter > 49.5M )
+					if( cableDiameter < Configuration.CABLE_MIN_DIAMETER || cableDiameter > Configuration.ADDBLOCK_PLUGGED_MAX_DIAMETER )
 					{
-						return new ValidateResult( "Diameter out of range. Please specify a value between 3.5 and " + 49.5M + " mm." );
+						return new ValidateResult( "Diameter out of range. Please specify a value between 3.5 and " + Configuration.ADDBLOCK_PLUGGED_MAX_DIAMETER + " mm." );
 					}
 				}
 			

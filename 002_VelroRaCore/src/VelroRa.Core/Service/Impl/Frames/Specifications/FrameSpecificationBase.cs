@@ -50,16 +50,16 @@ namespace VelroRa.Core.Service.Impl.Frames.Specifications
 
         protected void SetOpenFrameConfig()
         {
-            MaxWindowXCount = 30;
-            MaxWindowYCount = 2;
+            MaxWindowXCount = VelroRa.Core.Configuration.OpenFrameMaxWindowCountX;
+            MaxWindowYCount = VelroRa.Core.Configuration.OpenFrameMaxWindowCountY;
             IsOpen = true;
         }
 
 
         protected void SetNormalFrameConfig()
         {
-            MaxWindowXCount = 30;
-            MaxWindowYCount = 6;
+            MaxWindowXCount = VelroRa.Core.Configuration.NormalFrameMaxWindowCountX;
+            MaxWindowYCount = VelroRa.Core.Configuration.NormalFrameMaxWindowCountY;
         }
     }
 }

@@ -6,8 +6,8 @@ namespace VelroRa.Core.Service.Impl.Frames.Specifications
     {
         public NormalFrameSpecificationBase()
         {
-            MaxWindowXCount = 30;
-            MaxWindowYCount = 6;
+            MaxWindowXCount = VelroRa.Core.Configuration.NormalFrameMaxWindowCountX;
+            MaxWindowYCount = VelroRa.Core.Configuration.NormalFrameMaxWindowCountY;
             AvailableWindowSizes = CreateAvailableSizesForNormalFrame();
         }
 

@@ -6,8 +6,8 @@ namespace VelroRa.Core.Service.Impl.Frames.Specifications
     {
         public RoundFrameSpecificationBase()
         {
-            MaxWindowXCount = 1;
-            MaxWindowYCount = 1;
+            MaxWindowXCount = VelroRa.Core.Configuration.RoundFrameMaxWindowCountX;
+            MaxWindowYCount = VelroRa.Core.Configuration.RoundFrameMaxWindowCountY;
             AvailableWindowSizes = CreateAvailableSizesForRoundFrame();
             IsRound = true;
         }

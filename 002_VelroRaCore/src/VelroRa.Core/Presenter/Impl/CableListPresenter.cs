@@ -256,15 +256,15 @@ namespace VelroRa.Core.Presenter.Impl
 
         private static void UpdateCablePositions(ref int left, ref int top, Cable cable)
         {
-            if (left == 1850 && top == 0)
+            if (left == Configuration.NEW_OBJECT_LEFT && top == Configuration.NEW_OBJECT_TOP)
             {
                 left = 1900;
                 top = 50;
             }
             else
             {
-                left = 1850;
-                top = 0;
+                left = Configuration.NEW_OBJECT_LEFT;
+                top = Configuration.NEW_OBJECT_TOP;
             }
 
             cable.X = left;

@@ -65,7 +65,7 @@ namespace VelroRa.Core.Presenter.Impl
             if (CurrentCable == null)
             {
                 var cableBlockWidth = GetCableBlockWidth(cableDto);
-                var x = 1850;
+                var x = Configuration.NEW_OBJECT_LEFT;
                 var y = 50;
                 var yOrig = y;
                 var xMax = x + 1200 - (cableBlockWidth * 10);
@@ -81,7 +81,7 @@ namespace VelroRa.Core.Presenter.Impl
                     y = y + 50;
                     if (x > xMax)
                     {
-                        x = 1850;
+                        x = Configuration.NEW_OBJECT_LEFT;
                         yOrig = yOrig + yInc;
                         y = yOrig;
                     }

@@ -14,8 +14,8 @@ namespace VelroRa.Core.Service.Impl.Frames
         
         public static void PositionCablesOutsideFrame(Frame frame, IList<ModuleBase> cables)
         {
-            var x = 1850;
-            var y = 0;
+            var x = VelroRa.Core.Configuration.NEW_OBJECT_LEFT;
+            var y = VelroRa.Core.Configuration.NEW_OBJECT_TOP;
             const int yblock = 50;
             const int xblock = 30;
 

@@ -55,7 +55,7 @@ namespace VelroRa.Core.Service.Impl
                 {
                     var latest = new Dictionary<string, string>();
                     var request = WebRequest.Create(link);
-                    request.Timeout = 10000;
+                    request.Timeout = VelroRa.Core.Configuration.DownloadTimeout;
                     request.Method = "GET";
 
                     using (var response = request.GetResponse())
@@ -126,7 +126,7 @@ namespace VelroRa.Core.Service.Impl
         private void DownloadFile(string tempFileName)
         {
             var request = WebRequest.Create(VersionInfo.Link);
-            request.Timeout = 10000;
+            request.Timeout = VelroRa.Core.Configuration.DownloadTimeout;
             request.Method = "GET";
 
             var response = request.GetResponse();

@@ -64,8 +64,7 @@ namespace VelroRa.Core.Domain
         {
             get
             {
-                var test  = (Convert.ToInt32( ((IndexY + 1) * Frame.FrameType.WindowSize * 10) + ((IndexY + 2) * 50 )));
-                return test;
+                return (Convert.ToInt32( ((IndexY + 1) * Frame.FrameType.WindowSize * 10) + ((IndexY + 2) * 50 )));
             }
         }
 

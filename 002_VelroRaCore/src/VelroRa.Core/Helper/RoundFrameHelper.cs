@@ -6,8 +6,7 @@ namespace VelroRa.Core.Helper
     {
         public static int GetWindowOffset(FrameType frameType)
         {
-            var retval = frameType.RoundFrameOffset + GetGridOffset(frameType);
-            return retval;
+            return frameType.RoundFrameOffset + GetGridOffset(frameType);
         }
 
         public static int GetGridOffset(FrameType frameType)

@@ -135,9 +135,7 @@ namespace VelroRa.Core.Presenter.Impl
         {
             Regex regex = new Regex("[^a-zA-Z0-9 -]");
 
-            string fileName = regex.Replace(frame.Name, "_") + ".dxf";
-
-            return fileName;
+            return regex.Replace(frame.Name, "_") + ".dxf";
         }
     }
 }

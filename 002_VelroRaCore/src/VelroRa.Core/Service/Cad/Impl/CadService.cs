@@ -101,8 +101,7 @@ namespace VelroRa.Core.Service.Cad.Impl
 
         private DxfModel CreateDocument()
         {
-            DxfModel model = new DxfModel();
-            return model;
+            return new DxfModel();
         }
 
         private FrameModule ConvertFrame(Core.Domain.Frame frame)

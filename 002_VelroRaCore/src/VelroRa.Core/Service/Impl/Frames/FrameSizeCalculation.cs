@@ -24,10 +24,9 @@ namespace VelroRa.Core.Service.Impl.Frames
 
         private static decimal GetInnerFrameThicknessHeight(IFrameSpecification specification, int windowCountX)
         {
-            var verticalThicknessHeight = ((windowCountX > 1)
+            return ((windowCountX > 1)
                                                ? specification.InnerFrameThicknessHeightMultipleWindow
                                                : specification.InnerFrameThicknessHeightSingleWindow);
-            return verticalThicknessHeight;
         }
 
         /// <summary>

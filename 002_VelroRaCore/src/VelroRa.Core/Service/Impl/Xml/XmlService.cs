@@ -537,8 +537,7 @@ namespace VelroRa.Core.Service.Impl.Xml
             {
                 throw e;
             }
-            var frame = CreateFrameFromXml(xmlFrame);
-            return frame;
+            return CreateFrameFromXml(xmlFrame);
         }
 
         #endregion Xml methods

@@ -17,14 +17,14 @@ namespace VelroRa.Core.Service.Cad.Impl.Drawer
 
 		public void DrawModule(DxfBlock block, ICadModule module)
 		{
-			var sparePromoBlock = module as SpareBlockModule;
-			if (SpareBlockDataType.Solid.Equals(sparePromoBlock.Type))
+			var spareBlock = module as SpareBlockModule;
+			if (SpareBlockDataType.Solid.Equals(spareBlock.Type))
 			{
-				this.DrawSolidBlock(block, sparePromoBlock);
+				this.DrawSolidBlock(block, spareBlock);
 			}
-			else if (SpareBlockDataType.UBlock.Equals(sparePromoBlock.Type))
+			else if (SpareBlockDataType.UBlock.Equals(spareBlock.Type))
 			{
-				this.DrawUBlock(block, sparePromoBlock);
+				this.DrawUBlock(block, spareBlock);
 			}
 		}
 

@@ -28,52 +28,52 @@ namespace VelroRa.Core.Service.Cad.Impl.Drawer
 			}
 		}
 
-		private void DrawSolidBlock(DxfBlock block, SpareBlockModule cable)
+		private void DrawSolidBlock(DxfBlock block, SpareBlockModule spareBlock)
 		{
-			if (cable.HasRoundedCorner)
+			if (spareBlock.HasRoundedCorner)
 			{
-				var size = cable.Width != null ? (decimal) cable.Width : 0;
-				DrawerUtils.DrawCBlock(block, cable.X, cable.Y, size,
-					cable.RoundCornerType);
+				var size = spareBlock.Width != null ? (decimal) spareBlock.Width : 0;
+				DrawerUtils.DrawCBlock(block, spareBlock.X, spareBlock.Y, size,
+					spareBlock.RoundCornerType);
 				bool isLeft = CornerType.BOTTOM_RIGHT_CORNER.Equals
-					(cable.RoundCornerType) ||
+					(spareBlock.RoundCornerType) ||
 				              CornerType.TOP_RIGHT_CORNER.Equals
-					              (cable.RoundCornerType);
+					              (spareBlock.RoundCornerType);
 				bool isTop = CornerType.TOP_LEFT_CORNER.Equals
-					             (cable.RoundCornerType) ||
+					             (spareBlock.RoundCornerType) ||
 				             CornerType.TOP_RIGHT_CORNER.Equals
-					             (cable.RoundCornerType);
+					             (spareBlock.RoundCornerType);
 
-				var numberX = cable.X + (isLeft ? size : 0);
-				var numberY = cable.Y + (isTop ? 0 : size);
-				DrawNumber(block, cable, size, size, numberX, numberY, isLeft, isTop);
+				var numberX = spareBlock.X + (isLeft ? size : 0);
+				var numberY = spareBlock.Y + (isTop ? 0 : size);
+				DrawNumber(block, spareBlock, size, size, numberX, numberY, isLeft, isTop);
 			}
 			else
 			{
-				var width = cable.Width != null ? (decimal) cable.Width : 0;
-				var height = cable.Height != null ? (decimal) cable.Height : 0;
-				DrawerUtils.DrawRectangle(block, cable.X, cable.Y, width,
+				var width = spareBlock.Width != null ? (decimal) spareBlock.Width : 0;
+				var height = spareBlock.Height != null ? (decimal) spareBlock.Height : 0;
+				DrawerUtils.DrawRectangle(block, spareBlock.X, spareBlock.Y, width,
 					height, 0,
 					false);
-				DrawNumber(block, cable, width, height);
+				DrawNumber(block, spareBlock, width, height);
 			}
 		}
 		
-		private void DrawUBlock(DxfBlock block, SpareBlockModule cable)
+		private void DrawUBlock(DxfBlock block, SpareBlockModule spareBlock)
 		{
-			var width = cable.Width != null ? (decimal) cable.Width : 0;
-			var height = cable.Height != null ? (decimal) cable.Height : 0;
-			DrawerUtils.DrawRectangle(block, cable.X, cable.Y, width,
+			var width = spareBlock.Width != null ? (decimal) spareBlock.Width : 0;
+			var height = spareBlock.Height != null ? (decimal) spareBlock.Height : 0;
+			DrawerUtils.DrawRectangle(block, spareBlock.X, spareBlock.Y, width,
 				height, 0,
 				false);
-			DrawerUtils.DrawRectangle(block, cable.X+cable.UBlockInnerWallSize, cable.Y + cable.UBlockInnerWallSize, width - cable.UBlockInnerWallSize*2,
-				height - cable.UBlockInnerWallSize*2, 0,
+			DrawerUtils.DrawRectangle(block, spareBlock.X+spareBlock.UBlockInnerWallSize, spareBlock.Y + spareBlock.UBlockInnerWallSize, width - spareBlock.UBlockInnerWallSize*2,
+				height - spareBlock.UBlockInnerWallSize*2, 0,
 				false);
-			var uBlockWidth = cable.UBlockInnerWallSize;
-			var y = cable.Y + height*(decimal)0.5;
-			DrawerUtils.DrawLine(block, new DecimalPoint2D(cable.X, y), new DecimalPoint2D(cable.X+uBlockWidth, y), EntityColors.White, 20d);
-			DrawerUtils.DrawLine(block, new DecimalPoint2D(cable.X+width - uBlockWidth, y), new DecimalPoint2D(cable.X+width, y), EntityColors.White, 20d);
-			DrawNumber(block, cable, width, height);
+			var uBlockWidth = spareBlock.UBlockInnerWallSize;
+			var y = spareBlock.Y + height*(decimal)0.5;
+			DrawerUtils.DrawLine(block, new DecimalPoint2D(spareBlock.X, y), new DecimalPoint2D(spareBlock.X+uBlockWidth, y), EntityColors.White, 20d);
+			DrawerUtils.DrawLine(block, new DecimalPoint2D(spareBlock.X+width - uBlockWidth, y), new DecimalPoint2D(spareBlock.X+width, y), EntityColors.White, 20d);
+			DrawNumber(block, spareBlock, width, height);
 		}
 	}
 }

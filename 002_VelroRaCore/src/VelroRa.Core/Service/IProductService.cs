@@ -13,9 +13,9 @@ namespace VelroRa.Core.Service
 
         Product FindProductForSpareBlock(SpareBlock spareBlock);
 
-        Product FindProductForCableBlockPlug(Cable spareBlock);
+        Product FindProductForCableBlockPlug(Cable cable);
 
-        IEnumerable<Product> FindProductForCableBlockWraps(Cable spareBlock);
+        IEnumerable<Product> FindProductForCableBlockWraps(Cable cable);
 
         Product FindProductForEndPacking(EndPacking endPacking);
 

@@ -94,14 +94,14 @@ namespace VelroRa.Core.Service.Impl
             return Find("SpareBlock", (int)spareBlock.SpareBlockType.SpareBlockDataType, spareBlock.SpareBlockType.Key);
         }
 
-        public Product FindProductForCableBlockPlug(Cable spareBlock)
+        public Product FindProductForCableBlockPlug(Cable cable)
         {
-            return Find("Plug", size: spareBlock.CableModuleType.Key);
+            return Find("Plug", size: cable.CableModuleType.Key);
         }
 
-        public IEnumerable<Product> FindProductForCableBlockWraps(Cable spareBlock)
+        public IEnumerable<Product> FindProductForCableBlockWraps(Cable cable)
         {
-            return catalogue.Where(e => e.Category == "Wrap" && e.Product.Size == spareBlock.CableModuleType.Key).Select(e => e.Product).ToList();
+            return catalogue.Where(e => e.Category == "Wrap" && e.Product.Size == cable.CableModuleType.Key).Select(e => e.Product).ToList();
         }
 
         public Product FindProductForEndPacking(EndPacking endPacking)

@@ -1,9 +1,22 @@
-namespace VelroRa.Core.Service {
-	public enum CalculateResultCode {
-		Success = 0,
-		FailedRejectedSpareBlockOptions = 2,
-		FailedToInsertEndPacking = 3,
-		FailedAllCablesDidntFit = 4,
-		FailedInsufficentFreeSpace = 5
-	}
+using VelroRa.Core.Domain;
+
+namespace VelroRa.Core.Service
+{
+    public class CalculateResult
+    {
+
+        public int UnPositionedCables { get; set; }
+        public CalculateResultCode ResultCode { get; set; }
+
+        public CalculateResult(CalculateResultCode resultCode)
+        {
+            ResultCode = resultCode;
+        }
+
+        public CalculateResult(CalculateResultCode resultCode, int unPositionedCables)
+        {
+            ResultCode = resultCode;
+            UnPositionedCables = unPositionedCables;
+        }
+    }
 }

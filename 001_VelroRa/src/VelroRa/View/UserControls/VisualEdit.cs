@@ -465,7 +465,7 @@ namespace VelroRa.View.UserControls
                     ObjHandle objHandle = mdrRam.Current;
                     MetaDrawUtil.DeselectAllObjects(mdrRam);
                     mdrRam.Current = objHandle;
-                    if ((int)mdrRam.Current > 10)
+                    if (mdrRam.Current > ObjHandle.mdErrBase)
                     {
                         mdrRam.ObjSelected = true;
                         ShowEditViewIfPossible((IDomainObject)mdrRam.get_ObjTags("Object"));

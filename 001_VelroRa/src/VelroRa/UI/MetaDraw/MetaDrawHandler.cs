@@ -27,7 +27,7 @@ namespace VelroRa.UI.MetaDraw
         {
             var width = frame.FrameType.WindowWidth * 10;
             var height = (frame.FrameType.WindowSize * 10);
-            NewDrawing(width + 100 + 400 + 3100, height + 100 + 400 + 2000, metaDraw, true);
+            NewDrawing(width + 100 + Core.Configuration.DESKTOP_LEFT + Core.Configuration.DESKTOP_RIGHT, height + 100 + Core.Configuration.DESKTOP_TOP + Core.Configuration.DESKTOP_BOTTOM, metaDraw, true);
             metaDraw.EditMode = EditMode.WindowEdit;
             if (NewDrawingCreated != null)
                 NewDrawingCreated();
@@ -95,7 +95,7 @@ namespace VelroRa.UI.MetaDraw
             metaDraw.Redraw = false;
 
             int r = window.Frame.FrameSpecification.IsRound ? Core.Helper.RoundFrameHelper.GetWindowOffset(window.Frame.FrameType)*10 : 0;
-            WindowDrawer.DrawWindow(metaDraw, window, window.Frame, colorScheme, 400 - window.Left+r, 400 - window.Top+r, true, true, DrawMode.WindowEdit,true, false);
+            WindowDrawer.DrawWindow(metaDraw, window, window.Frame, colorScheme, Core.Configuration.DESKTOP_LEFT - window.Left+r, Core.Configuration.DESKTOP_TOP - window.Top+r, true, true, DrawMode.WindowEdit,true, false);
             metaDraw.Current = ObjHandle.Selected; 
             metaDraw.ObjSelected = false;
             metaDraw.Redraw = true;

@@ -169,8 +169,8 @@ namespace VelroRa.View.UserControls
                     else
                     {
                         EndPackingDrawer.DrawEndPacking(endPack.Frame, endPack, mdrRam,
-                                                        400 - CurrentVisualWindow.Left,
-                                                        400 - CurrentVisualWindow.Top);
+                                                        Core.Configuration.DESKTOP_LEFT - CurrentVisualWindow.Left,
+                                                        Core.Configuration.DESKTOP_TOP - CurrentVisualWindow.Top);
                     }
                     break;
             }
@@ -643,8 +643,8 @@ namespace VelroRa.View.UserControls
                                       ? Core.Helper.RoundFrameHelper.GetWindowOffset(spareBlock.Frame.FrameType)*10
                                       : 0;
                 return SpareBlockDrawer.DrawSpareBlock(mdrRam, spareBlock, ColorSchemeFactory.GetDefaultColorScheme(),
-                                                400 - AppContext.CurrentActiveWindow.Left + roundOffset,
-                                                400 - AppContext.CurrentActiveWindow.Top + roundOffset,
+                                                Core.Configuration.DESKTOP_LEFT - AppContext.CurrentActiveWindow.Left + roundOffset,
+                                                Core.Configuration.DESKTOP_TOP - AppContext.CurrentActiveWindow.Top + roundOffset,
                                                 true, DrawMode.WindowEdit);
             }
         }
@@ -662,8 +662,8 @@ namespace VelroRa.View.UserControls
                                       ? Core.Helper.RoundFrameHelper.GetWindowOffset(cable.Frame.FrameType)*10
                                       : 0;
                 return CableDrawer.DrawCable(cable, mdrRam, ColorSchemeFactory.GetDefaultColorScheme(),
-                                      400 - cable.Window.Left + roundOffset,
-                                      400 - cable.Window.Top + roundOffset,
+                                      Core.Configuration.DESKTOP_LEFT - cable.Window.Left + roundOffset,
+                                      Core.Configuration.DESKTOP_TOP - cable.Window.Top + roundOffset,
                                       true, DrawMode.WindowEdit);
             }
         }

@@ -51,8 +51,8 @@ namespace VelroRa.UI.MetaDraw
 
         public static void CreateNavDrawing(Frame frame, global::BTIS.MetaDraw.MetaDraw navigationMetaDraw)
         {
-            var picHeight = frame.ActualWindowsCountY * 70;
-            var picWidth = frame.ActualWindowsCountX * 50;
+            var picHeight = frame.ActualWindowsCountY * Core.Configuration.NAVWINDOW_SIZEY;
+            var picWidth = frame.ActualWindowsCountX * Core.Configuration.NAVWINDOW_SIZEX;
 
             NewDrawing(picWidth, picHeight, navigationMetaDraw, false);
 
@@ -60,7 +60,7 @@ namespace VelroRa.UI.MetaDraw
             {
                 for (int windowX = 0; windowX < frame.ActualWindowsCountX; windowX++)
                 {
-                    navigationMetaDraw.AddObject(ObjectTypes.Rectangle, windowX * 50, windowY * 70, (windowX + 1) * 50, (windowY + 1) * 70);
+                    navigationMetaDraw.AddObject(ObjectTypes.Rectangle, windowX * Core.Configuration.NAVWINDOW_SIZEX, windowY * Core.Configuration.NAVWINDOW_SIZEY, (windowX + 1) * Core.Configuration.NAVWINDOW_SIZEX, (windowY + 1) * Core.Configuration.NAVWINDOW_SIZEY);
                     navigationMetaDraw.LineWidth = 0;
                     navigationMetaDraw.LineColor = Color.FromArgb(0, 0, 0);
                     navigationMetaDraw.LineStyle = LineStyle.Transparent;

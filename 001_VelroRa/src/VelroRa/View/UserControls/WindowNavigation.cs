@@ -89,10 +89,10 @@ namespace VelroRa.View.UserControls
 
         public void mdrNav_DblClick(object eventSender, System.EventArgs eventArgs)
         {
-            float X = (mdrNav.ClientToLogicX(this.mlngLastNavX) * 1F / 50);
+            float X = (mdrNav.ClientToLogicX(this.mlngLastNavX) * 1F / Core.Configuration.NAVWINDOW_SIZEX);
             int WindowIndexX = (int)Math.Floor(X);
 
-            float Y = (mdrNav.ClientToLogicY(this.mlngLastNavY) * 1F / 70);
+            float Y = (mdrNav.ClientToLogicY(this.mlngLastNavY) * 1F / Core.Configuration.NAVWINDOW_SIZEY);
             int WindowIndexY = (int)Math.Floor(Y);
 
             this.SelectWindow(WindowIndexX, WindowIndexY);

@@ -17,7 +17,7 @@ namespace VelroRa.UI.MetaDraw
             metaDraw.Current = global::BTIS.MetaDraw.ObjHandle.Selected;
             metaDraw.ObjSelected = false;
 
-            DrawEndPackingObject(metaDraw, endPacking, endPacking.Window == null, left, top, left + width, top + 400);
+            DrawEndPackingObject(metaDraw, endPacking, endPacking.Window == null, left, top, left + width, top + Core.Configuration.ENDPACKING_HEIGHT);
         }
 
         private static void DrawEndPackingObject(global::BTIS.MetaDraw.MetaDraw mdrMetaDraw, EndPacking endPacking, bool isDesktop, int left, int top, int right, int bottom)

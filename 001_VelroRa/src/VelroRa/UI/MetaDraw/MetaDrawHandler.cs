@@ -128,8 +128,8 @@ namespace VelroRa.UI.MetaDraw
             if (blnGrid)
             {
                 metaDraw.GridShow = GridView.Dots;
-                metaDraw.GridWidth = 50;
-                metaDraw.GridHeight = 50;
+                metaDraw.GridWidth = Core.Configuration.GRID_WIDTH;
+                metaDraw.GridHeight = Core.Configuration.GRID_HEIGHT;
                 metaDraw.GridAlign = true;
                 metaDraw.GridStyle = GridStyle.Points;
             }

@@ -34,8 +34,8 @@ namespace VelroRa.View
         private string workingDirectory;
         private bool shortcutsAttached = true;
         private bool cableListChanged;
-        private int treeWidth = 150;
-        private int navigationHeight = 50;
+        private int treeWidth = Core.Configuration.DefaultMainWindowVerticalSplitterLeftPosition;
+        private int navigationHeight = Core.Configuration.MainWindowHorizontalSplitterTopPosition;
         private IDomainObject selectedModel;
 
         public MainForm()

@@ -36,7 +36,7 @@ namespace VelroRa.View.Cables.Rules {
             }
             if (filteredDiameters != null) {
                 if (filteredDiameters.Count() > 0) {
-                    return (double)(decimal)filteredDiameters.ElementAt(0);
+                    return (double)filteredDiameters.ElementAt(0);
                 }
             }
             

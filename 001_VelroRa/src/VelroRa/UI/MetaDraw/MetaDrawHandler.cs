@@ -113,9 +113,8 @@ namespace VelroRa.UI.MetaDraw
             }
         }
 
-        private static void NewDrawing(int lngWidth, int lngHeight, global::BTIS.MetaDraw.MetaDraw mdrMetaDraw, bool blnGrid)
+        private static void NewDrawing(int lngWidth, int lngHeight, global::BTIS.MetaDraw.MetaDraw metaDraw, bool blnGrid)
         {
-            var metaDraw =  mdrMetaDraw;
             metaDraw.PicWidth = 0;
             metaDraw.PicHeight = 0;
             metaDraw.Clear();

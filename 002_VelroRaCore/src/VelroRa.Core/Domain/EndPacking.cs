@@ -1,4 +1,3 @@
-using System;
 using VelroRa.Core.Helper;
 
 namespace VelroRa.Core.Domain
@@ -12,7 +11,7 @@ namespace VelroRa.Core.Domain
 
         public int Height
         {
-            get { return Convert.ToInt32(40); }
+            get { return 40; }
         }
 
         public override DomainType DomainType

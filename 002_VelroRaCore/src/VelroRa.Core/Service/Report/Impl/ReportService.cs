@@ -528,7 +528,7 @@ namespace VelroRa.Core.Service.Report.Impl {
                         item.Diameter = "";
                         item.Block = "";
                         item.Left = endPacking.X - window.Left;
-                        item.Top = Convert.ToInt32(200);
+                        item.Top = 200;
 
                         colList.Add(item);
 

@@ -5,14 +5,14 @@ using VelroRa.Core.Service.Cad.Impl.Model;
 namespace VelroRa.Core.Service.Cad.Impl.Drawer
 {
 	/// <summary>
-	/// 止水板绘制策略
+	/// Drawing strategy for stay plates.
 	/// </summary>
 	public class StayplateDrawer : IDrawerStrategy
 	{
 		private static readonly decimal OFFSET = 4, WIDTH = 120.5M+OFFSET*2, HEIGHT = 2.0M;
 
 		/// <summary>
-		/// 是否匹配
+		/// Whether the module is a stay plate.
 		/// </summary>
 		public bool MatchModule(ICadModule module)
 		{
@@ -20,7 +20,7 @@ namespace VelroRa.Core.Service.Cad.Impl.Drawer
 		}
 
 		/// <summary>
-		/// 模型绘制
+		/// Draws the stay plate.
 		/// </summary>
 		public void DrawModule(DxfBlock block, ICadModule module)
 		{

@@ -291,14 +291,14 @@ namespace VelroRa.View
                 lblHeight.Enabled = !CurrentFrame.IsRound;
                 lblWidth.Enabled = !CurrentFrame.IsRound;
 
-                fraStayplates.Enabled = Convert.ToBoolean(!CurrentFrame.IsRound);
+                fraStayplates.Enabled = !CurrentFrame.IsRound;
                 RadioButtonHelper.SetRadioButtonsEnabled(optStayplate, fraStayplates.Enabled);
-                fraCompressionPlate.Enabled = Convert.ToBoolean(!CurrentFrame.IsRound);
+                fraCompressionPlate.Enabled = !CurrentFrame.IsRound;
                 CompressionPlateComposite.Enabled = fraCompressionPlate.Enabled;
                 CompressionPlateGalvanized.Enabled = fraCompressionPlate.Enabled;
-                fraEndpacking.Enabled = Convert.ToBoolean(!CurrentFrame.IsRound);
+                fraEndpacking.Enabled = !CurrentFrame.IsRound;
                 RadioButtonHelper.SetRadioButtonsEnabled(optEndpacking, fraEndpacking.Enabled);
-                fraEPMaterial.Enabled = Convert.ToBoolean(!CurrentFrame.IsRound);
+                fraEPMaterial.Enabled = !CurrentFrame.IsRound;
                 RadioButtonHelper.SetRadioButtonsEnabled(optEPMaterial, fraEPMaterial.Enabled);
 
                 Material_CheckedChanged(optMaterial[RadioButtonHelper.GetSelectedOptionButtonIndex(optMaterial)],

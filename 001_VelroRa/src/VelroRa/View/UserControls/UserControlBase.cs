@@ -6,7 +6,7 @@ using VelroRa.Core.Domain;
 namespace VelroRa.View.UserControls
 {
     /// <summary>
-    /// 用户控件公共类
+    /// Common base of the user controls.
     /// </summary>
     public class UserControlBase : UserControl
     {
@@ -25,14 +25,14 @@ namespace VelroRa.View.UserControls
         }
 
         /// <summary>
-        /// 当前活动的框
+        /// The currently active frame.
         /// </summary>
         public Frame CurrentActiveFrame
         {
             get { return AppContext.CurrentActiveFrame; }
         }
         /// <summary>
-        /// 当前活动的窗
+        /// The currently active window.
         /// </summary>
         public Window CurrentActiveWindow
         {

@@ -12,8 +12,8 @@ namespace VelroRa.View.UserControls
     public class StatusBar : UserControlBase, IStatusBar
     {
         public StatusStrip staStatusBar;
-        private ToolStripStatusLabel statusBarFrameName;
         private ToolStripStatusLabel statusBarNoCables;
+        private ToolStripStatusLabel statusBarFrameName;
         private ToolStripStatusLabel statusBarText;
 
         #region Design
@@ -81,8 +81,8 @@ namespace VelroRa.View.UserControls
                     }
                 }
 
-            this.statusBarNoCables.Text = messageFrame;
-            this.statusBarFrameName.Text = messageCables;
+            this.statusBarFrameName.Text = messageFrame;
+            this.statusBarNoCables.Text = messageCables;
         }
 
         #region IDispose
@@ -101,8 +101,8 @@ namespace VelroRa.View.UserControls
         {
             this.staStatusBar = new System.Windows.Forms.StatusStrip();
             this.statusBarText = new System.Windows.Forms.ToolStripStatusLabel();
-            this.statusBarFrameName = new System.Windows.Forms.ToolStripStatusLabel();
             this.statusBarNoCables = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusBarFrameName = new System.Windows.Forms.ToolStripStatusLabel();
             this.staStatusBar.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -110,8 +110,8 @@ namespace VelroRa.View.UserControls
             // 
             this.staStatusBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.statusBarText,
-            this.statusBarNoCables,
-            this.statusBarFrameName});
+            this.statusBarFrameName,
+            this.statusBarNoCables});
             this.staStatusBar.Location = new System.Drawing.Point(0, 1);
             this.staStatusBar.Name = "staStatusBar";
             this.staStatusBar.Size = new System.Drawing.Size(643, 22);
@@ -124,16 +124,16 @@ namespace VelroRa.View.UserControls
             this.statusBarText.Spring = true;
             this.statusBarText.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // statusBarFrameName
-            // 
-            this.statusBarFrameName.BorderStyle = System.Windows.Forms.Border3DStyle.Etched;
-            this.statusBarFrameName.Name = "statusBarFrameName";
-            this.statusBarFrameName.Size = new System.Drawing.Size(0, 17);
-            // 
             // statusBarNoCables
             // 
+            this.statusBarNoCables.BorderStyle = System.Windows.Forms.Border3DStyle.Etched;
             this.statusBarNoCables.Name = "statusBarNoCables";
             this.statusBarNoCables.Size = new System.Drawing.Size(0, 17);
+            // 
+            // statusBarFrameName
+            // 
+            this.statusBarFrameName.Name = "statusBarFrameName";
+            this.statusBarFrameName.Size = new System.Drawing.Size(0, 17);
             // 
             // StatusBar
             // 
